@@ -5,8 +5,6 @@ namespace RALNOZA.CompareTestTree
 	/// <summary>
 	/// Summary description for Enumerations.
 	/// </summary>
-	public enum TreeTypes{GoNoGo, DVT};
-		
 	public enum QTMTestTypes{Empty, CTSTest, HiveTest, ScriptTest, LabVIEWTest, DotNetTest};
 	public enum LoopOnTypes{INPUTPARAM = 1, UL, LL};		
 	public enum LoopTypes{STARTSTOPSTEP = 1, LIST, BYCOUNT, BYTIME};		
@@ -29,7 +27,7 @@ namespace RALNOZA.CompareTestTree
 	};
 	
 	public enum ConditionType{TestParameters, TestResult, GlobalVariables, None}
-	public enum CompareType{Constant, GlobalVariable, LowerLimit, UpperLimit} ;
+	public enum CompareType{Constant, GlobalVariable, LowerLimit, UpperLimit, GlobalValue} ;
 	public enum ConditionSign{Equals, NotEqual, GreaterThan, LessThan, GreaterThanEqual, LessThanEqual}
 
 	public enum PostConditionActions

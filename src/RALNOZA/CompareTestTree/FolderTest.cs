@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using Microsoft.Win32;
-using LorvebexTestLibrary;
 
 namespace RALNOZA.CompareTestTree
 {

@@ -9,8 +9,7 @@ namespace RALNOZA.CompareTestTree
 	/// Certain properties of a QT test Folder. These would be override test's own signature properties.
 	/// </summary>
 	/// 
-	[Serializable]
-	public class TestProperties
+	public partial class TestProperties
 	{
 		
 		int minorLoopCount, loopStepBy;
@@ -19,31 +18,10 @@ namespace RALNOZA.CompareTestTree
 		string minorLoopBasedOn;
 		bool minorLoopLoggingOff;
 
-		StopOnErrorTypes stopOnError=StopOnErrorTypes.None;
 		string executionIfPassBranch="", executionIfPassType="", executionIfPassBasedOn ="", executionIfPassCaption="";
 		string executionIfWarnBranch="", executionIfWarnType="", executionIfWarnBasedOn = "", executionIfWarnCaption="";
 		string executionIfFailBranch="", executionIfFailType="", executionIfFailBasedOn = "", executionIfFailCaption="";
 
-
-		/// <summary>
-		/// Default constructor.
-		/// </summary>
-		public TestProperties()
-		{
-		}
-		
-		#region StopOnError
-
-		[Category("StopOnError")]
-		[Description("Action to perform when error occurs during test execution.")]
-		[RefreshProperties(RefreshProperties.Repaint)]
-		public StopOnErrorTypes StopOnError
-		{
-			get{return stopOnError;}
-			set{stopOnError = value;}
-		}
-
-		#endregion
 
 		#region Execution
 		[Category("Execution")]
@@ -287,7 +265,7 @@ namespace RALNOZA.CompareTestTree
 
 		#endregion
 		
-		internal void CompareProperties(TestProperties baseProperties, 
+		internal void CompareMinorLoopProperties(TestProperties baseProperties, 
 			string overrideAttrib, ref XmlDocument xmlDoc, ref XmlElement theTestNode)
 		{
 			
@@ -305,7 +283,7 @@ namespace RALNOZA.CompareTestTree
 			CommonFunctions.AddElement("MinorLoopStartOnValue", this.minorLoopStartOnValue, baseProperties.minorLoopStartOnValue,  overrideAttrib); 
 			CommonFunctions.AddElement("MinorLoopStopOnValue", this.minorLoopStopOnValue, baseProperties.minorLoopStopOnValue, overrideAttrib); 
 			
-			CommonFunctions.AddElement("MinorLoopLoggingOf", (bool)this.minorLoopLoggingOff, false, overrideAttrib);
+			CommonFunctions.AddElement("MinorLoopLoggingOf", (bool)this.minorLoopLoggingOff, baseProperties.minorLoopLoggingOff, overrideAttrib);
 
 			
 			//TestFolder - Execution Condition stuff
@@ -320,25 +298,6 @@ namespace RALNOZA.CompareTestTree
 			CommonFunctions.AddElement("ExecutionIfFailBranch", this.executionIfFailBranch,baseProperties.executionIfFailBranch,overrideAttrib);
 			CommonFunctions.AddElement("ExecutionIfFailType", this.executionIfFailType, baseProperties.executionIfFailType,overrideAttrib);
 			CommonFunctions.AddElement("ExecutionIfFailBasedOn", this.executionIfFailBasedOn,baseProperties.executionIfFailBasedOn, overrideAttrib);
-
-			XmlElement theElement = xmlDoc.CreateElement("StopOnError");
-			theElement.InnerText = this.StopOnError.ToString();
-			if (overrideAttrib != null)
-			{
-				theElement.SetAttribute(CommonFunctions.DELTA, overrideAttrib);
-			}
-			else if (!this.IsModified(baseProperties))
-			{
-				theElement.SetAttribute(CommonFunctions.DELTA, CommonFunctions.MATCH);
-			}
-			else
-			{
-				theElement.SetAttribute(CommonFunctions.DELTA, CommonFunctions.CHANGE);
-				theElement.SetAttribute(CommonFunctions.FROM, baseProperties.StopOnError.ToString());
-				theElement.SetAttribute(CommonFunctions.TO, this.StopOnError.ToString());
-			}
-
-			theTestNode.AppendChild(theElement);
 
 
 		}	

@@ -10,16 +10,8 @@ using System.Diagnostics;
 
 namespace RALNOZA.CompareTestTree
 {
-	public enum StopOnErrorTypes
-	{
-		None,
-		AbortTree,
-		TestFail,
-		TestFinished
-	}
-
 	[Serializable]
-	public class TestProperties
+	public partial class TestProperties
 	{
 		public const int TOOL = 0;
 		public const int FOLDER_MUST_RUN = 1;
@@ -115,6 +107,7 @@ namespace RALNOZA.CompareTestTree
 			CommonFunctions.AddElement("PostConditionAction", this.PostConditionAction, baseProperties.PostConditionAction, overrideAttrib);
 			CommonFunctions.AddElement("CheckStateTest", this.CheckStateTest.ToString(), baseProperties.CheckStateTest.ToString(), overrideAttrib);
 			CommonFunctions.AddElement("LoggingEnabled", this.LoggingEnabled.ToString(), baseProperties.LoggingEnabled.ToString(), overrideAttrib);
+			CompareMinorLoopProperties(baseProperties, overrideAttrib, ref xmlDoc, ref parentNode);
 
 
 			LoopScenarioValues leftLoop = this.Scenarios;
