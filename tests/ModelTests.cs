@@ -62,5 +62,70 @@ namespace AlraDor.Tests
 			properties.PreCondition.Conditions[0] = parameter;
 			Assert.Equal("False", properties.PreConditionEnabled);
 		}
+	
+		[Fact]
+		public void InsertedTestIsAddedAndTheTestsAroundItStillMatch()
+		{
+			XmlElement report = CompareRoots("original.xtt", "updated.xtt");
+
+			Assert.Equal("Add", ((XmlElement)report.SelectSingleNode("//LabVIEWTest")).GetAttribute("delta"));
+			foreach (string test in new[] { "ScriptTest[ScriptProperties/TestName='Setup']", "DotNetTest[DotNetProperties/TestName='Check']" })
+			{
+				XmlNode node = report.SelectSingleNode("//" + test);
+				Assert.NotEmpty(node.SelectNodes(".//*[@delta='Match']"));
+				Assert.Empty(node.SelectNodes(".//*[@delta!='Match']"));
+			}
+		}
+
+		[Fact]
+		public void ParameterWhoseTypeChangedIsRemovedAndAdded()
+		{
+			TestParameter original = new TestParameter { Name = "Voltage", Type = "Input" };
+			TestParameter updated = new TestParameter { Name = "Voltage", Type = "Output" };
+			XmlDocument xmlDoc = new XmlDocument();
+			XmlElement parameters = xmlDoc.CreateElement("Parameters");
+
+			updated.CompareParameters("ParameterCls", original, null, ref xmlDoc, ref parameters);
+
+			Assert.Equal(2, parameters.ChildNodes.Count);
+			Assert.Equal("Input", parameters.SelectSingleNode("ParameterCls[1]/Type[@delta='Remove']").InnerText);
+			Assert.Equal("Output", parameters.SelectSingleNode("ParameterCls[2]/Type[@delta='Add']").InnerText);
+		}
+
+		static LoopCondition Loop(string name, string parameter)
+		{
+			return new LoopCondition { LoopName = name, ParamName = parameter };
+		}
+
+		[Fact]
+		public void LoopConditionsArePairedByLoopName()
+		{
+			LoopScenarioValues original = new LoopScenarioValues(), updated = new LoopScenarioValues();
+			original.LoopConditions.AddRange(new[] { Loop("Sweep", "Voltage"), Loop("Soak", "Time") });
+			updated.LoopConditions.AddRange(new[] { Loop("Soak", "Time"), Loop("Sweep", "Voltage"), Loop("Ramp", "Current") });
+			XmlDocument xmlDoc = new XmlDocument();
+			XmlElement properties = xmlDoc.CreateElement("Properties");
+
+			updated.CompareLoopScenario("Scenarios", original, null, ref xmlDoc, ref properties);
+
+			Assert.Equal(2, properties.SelectNodes("Scenarios/LoopConditions[not(@delta)][ParamName/@delta='Match']").Count);
+			Assert.Equal("Ramp", properties.SelectSingleNode("Scenarios/LoopConditions[@delta='Add']/LoopName").InnerText);
+			Assert.Empty(properties.SelectNodes("Scenarios/LoopConditions[@delta='Remove']"));
+		}
+
+		[Fact]
+		public void PropertiesStatisticsCountTheMarksOfTheirElements()
+		{
+			XmlElement report = CompareRoots("original.xtt", "updated.xtt");
+
+			XmlNodeList statistics = report.SelectNodes("//Statistics");
+			Assert.NotEmpty(statistics);
+			foreach (XmlNode counts in statistics)
+			{
+				foreach (string mark in new[] { "Add", "Change", "Remove", "Match" })
+					Assert.Equal(counts.ParentNode.SelectNodes("*[@delta='" + mark + "']").Count.ToString(), counts[mark].InnerText);
+				Assert.Equal(counts.ParentNode.SelectNodes("*[@delta]").Count.ToString(), counts["TotalCount"].InnerText);
+			}
+		}
 	}
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using AlraDor;
 using Xunit;
 
@@ -14,12 +16,35 @@ namespace AlraDor.Tests
 	static class Ui
 	{
 		public static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+		public static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
 		public static readonly string ResultFile = Path.Combine(@"C:\TALVAVAN\IXDANOR\Temp", "result.xml");
+
+		public static XmlDocument Report()
+		{
+			XmlDocument report = new XmlDocument();
+			using (FileStream stream = File.OpenRead(ResultFile))
+				report.Load(stream);
+			return report;
+		}
+
+		/// <summary>One UI thread for every test, as the program has one: Mono's WinForms posts to the first.</summary>
+		static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+		static Ui()
+		{
+			// As the README's start command sets it: Mono's WebBrowser then loads the engine stand-in.
+			Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
+			Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+		}
 
 		public static void Run(Action<frmCompare> body)
 		{
 			Exception failure = null;
-			Thread thread = new Thread(() =>
+			ManualResetEvent done = new ManualResetEvent(false);
+			work.Add(() =>
 			{
 				frmCompare form = new frmCompare();
 				try
@@ -29,11 +54,9 @@ namespace AlraDor.Tests
 					body(form);
 				}
 				catch (Exception ex) { failure = ex; }
-				finally { form.Dispose(); }
+				finally { form.Dispose(); done.Set(); }
 			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
+			done.WaitOne();
 			if (failure != null)
 				throw new Exception(failure.Message, failure);
 		}

@@ -1,4 +1,7 @@
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Xsl;
 using Xunit;
 
 namespace AlraDor.Tests
@@ -42,6 +45,99 @@ namespace AlraDor.Tests
 				Assert.True(modal);
 				Assert.False(about.Visible);
 			});
+		}
+	
+		static readonly string Original = Path.Combine(Ui.Data, "original.xtt");
+		static readonly string Updated = Path.Combine(Ui.Data, "updated.xtt");
+
+		static int Sum(XmlDocument report, string xpath)
+		{
+			int sum = 0;
+			foreach (XmlNode node in report.SelectNodes(xpath))
+				sum += int.Parse(node.InnerText);
+			return sum;
+		}
+
+		[Fact]
+		public void RunCompareWritesAndShowsTheReport()
+		{
+			File.Delete(Ui.ResultFile);
+			Ui.Run(form =>
+			{
+				Ui.RunCompare(form, Original, Updated);
+
+				Assert.Equal("Ready", Ui.Status(form));
+				Assert.True(Ui.Find<Button>(form, "btnSaveResults").Enabled);
+				Assert.True(Ui.Find<Button>(form, "xpBtnOpenIE").Enabled);
+			});
+			XmlDocument report = Ui.Report();
+			XmlNode components = report.SelectSingleNode("/rootnode/SerializeComponents");
+			Assert.NotNull(components.SelectSingleNode(".//ParameterCls/Value[@delta='Change'][@from='5'][@to='6']"));
+			Assert.NotNull(components.SelectSingleNode(".//ParameterCls/Name[@delta='Remove'][.='Current']"));
+			Assert.NotNull(components.SelectSingleNode(".//FolderTest[@delta='Remove']/FolderProperties/TestName[.='Old']"));
+			Assert.NotNull(components.SelectSingleNode(".//LabVIEWTest[@delta='Add']"));
+			Assert.NotNull(components.SelectSingleNode("WConfig/ShowToolTips[@delta='Add']"));
+			Assert.NotNull(components.SelectSingleNode("WConfig/sFont[@delta='Add']/FontFamily[@delta='Add'][.='Arial']"));
+			foreach (string mark in new[] { "Add", "Change", "Remove", "Match", "TotalCount" })
+				Assert.Equal(Sum(report, "//*[not(self::SerializeComponents)]/Statistics/" + mark), Sum(report, "//SerializeComponents/Statistics/" + mark));
+			Assert.Equal(Original, components.SelectSingleNode("FileNames/BaseTree").InnerText);
+			Assert.Equal(Updated, components.SelectSingleNode("FileNames/ModifiedTree").InnerText);
+		}
+
+		[Fact]
+		public void RunCompareNeedsTwoFilesThatLoad()
+		{
+			File.Delete(Ui.ResultFile);
+			Ui.Run(form =>
+			{
+				Ui.RunCompare(form, "", Updated);
+				Assert.Equal("You must choose two files before proceeding.", Ui.Status(form));
+
+				string missing = Path.Combine(Ui.Data, "missing.xtt");
+				Ui.RunCompare(form, missing, Updated);
+				Assert.Contains(missing, Ui.Status(form));
+			});
+			Assert.False(File.Exists(Ui.ResultFile));
+		}
+
+		[Fact]
+		public void OpenFileButtonsPutTheChosenPathInTheirBox()
+		{
+			Ui.Run(form =>
+			{
+				Ui.AnswerFileDialog(form, "btnOpenFile1", Original);
+				Ui.AnswerFileDialog(form, "btnOpenFile2", Updated);
+
+				Assert.Equal(Original, Ui.Find<TextBox>(form, "txtOldPath").Text);
+				Assert.Equal(Updated, Ui.Find<TextBox>(form, "txtNewPath").Text);
+			});
+		}
+
+		[Fact]
+		public void SaveResultsCopiesTheReport()
+		{
+			string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+			Ui.Run(form =>
+			{
+				Ui.RunCompare(form, Original, Updated);
+				Ui.AnswerFileDialog(form, "btnSaveResults", saved);
+			});
+			Assert.Equal(File.ReadAllText(Ui.ResultFile), File.ReadAllText(saved));
+			File.Delete(saved);
+		}
+
+		[Fact]
+		public void StylesheetRendersTheMarks()
+		{
+			Ui.Run(form => Ui.RunCompare(form, Original, Updated));
+			XslCompiledTransform stylesheet = new XslCompiledTransform();
+			stylesheet.Load(Path.Combine(Ui.Repo, "IXDANORStyleSheets", "IXDANORTreeDelta.xsl"));
+			StringWriter html = new StringWriter();
+			stylesheet.Transform(Ui.Report(), null, html);
+
+			Assert.Contains("<li class=\"Change\">Value: 5 [Change from '5' to '6']</li>", html.ToString());
+			Assert.Contains("<li class=\"Add\"><b>LabVIEWTest</b> [Add]", html.ToString());
+			Assert.Contains("<li class=\"Match\">TestName: Setup [Match]</li>", html.ToString());
 		}
 	}
 }
