@@ -139,5 +139,30 @@ namespace AlraDor.Tests
 			Assert.Contains("<li class=\"Add\"><b>LabVIEWTest</b> [Add]", html.ToString());
 			Assert.Contains("<li class=\"Match\">TestName: Setup [Match]</li>", html.ToString());
 		}
+	
+		[Fact]
+		public void OpenResultStartsTheBrowserOnTheReport()
+		{
+			string log = Path.Combine(Path.GetTempPath(), "iexplore-stand-in.log");
+			// As the README's start command sets them, so that GetIEPath leads to the stand-in.
+			System.Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "AMD64");
+			System.Environment.SetEnvironmentVariable("ProgramFiles(x86)", Path.Combine(Ui.Repo, "stubs"));
+			File.Delete(log);
+			Ui.Run(form =>
+			{
+				Ui.RunCompare(form, Original, Updated);
+				Ui.Find<Button>(form, "xpBtnOpenIE").PerformClick();
+				Ui.Pump(() => File.Exists(log));
+				// Mono splits Arguments as a POSIX shell does: the backslashes of the data folder's name are lost.
+				Assert.Equal(Ui.ResultFile.Replace("\\", "") + "\n", File.ReadAllText(log));
+
+				File.Delete(log);
+				File.Delete(Ui.ResultFile);
+				Ui.Find<Button>(form, "xpBtnOpenIE").PerformClick();
+				Assert.Equal("Results file does not exist.", Ui.Status(form));
+			});
+			System.Threading.Thread.Sleep(500);
+			Assert.False(File.Exists(log));
+		}
 	}
 }
