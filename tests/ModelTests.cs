@@ -127,5 +127,38 @@ namespace AlraDor.Tests
 				Assert.Equal(counts.ParentNode.SelectNodes("*[@delta]").Count.ToString(), counts["TotalCount"].InnerText);
 			}
 		}
+	
+		[Fact]
+		public void CompareTreesWritesTheReportToResultFile()
+		{
+			CompareTestTree.Compare compare = new CompareTestTree.Compare();
+			compare.SourceFile = Path.Combine(Ui.Data, "original.xtt");
+			compare.ModifiedFile = Path.Combine(Ui.Data, "updated.xtt");
+			compare.ResultFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+
+			Assert.True(compare.CompareTrees());
+
+			XmlDocument report = new XmlDocument();
+			report.Load(compare.ResultFile);
+			File.Delete(compare.ResultFile);
+			XmlNode components = report.SelectSingleNode("/rootnode/SerializeComponents");
+			Assert.NotNull(components.SelectSingleNode(".//CTSProperties/MinorLoopCount[@delta='Change'][@from='1'][@to='3']"));
+			Assert.NotNull(components.SelectSingleNode(".//LabVIEWTest[@delta='Add']"));
+			Ui.AssertTotalsAreTheSumOfTheSections(report);
+			Assert.Equal(compare.SourceFile, components.SelectSingleNode("FileNames/BaseTree").InnerText);
+			Assert.Equal(compare.ModifiedFile, components.SelectSingleNode("FileNames/ModifiedTree").InnerText);
+		}
+
+		[Fact]
+		public void ReportStatsCountsTheMarksOfASubtree()
+		{
+			XmlDocument report = new XmlDocument();
+			report.LoadXml("<a delta='Add'><b delta='Change'/><c><d delta='Match'/><e delta='Remove'>x</e><f delta='Match'/></c></a>");
+			ReportStats stats = new ReportStats();
+
+			stats.DetermineStatics(report.DocumentElement);
+
+			Assert.Equal(new[] { 1, 1, 2, 1, 5 }, new[] { stats.AddCount, stats.ChangeCount, stats.MatchCount, stats.RemoveCount, stats.TotalCount });
+		}
 	}
 }

@@ -40,6 +40,22 @@ namespace AlraDor.Tests
 			thread.Start();
 		}
 
+		static int Sum(XmlDocument report, string xpath)
+		{
+			int sum = 0;
+			foreach (XmlNode node in report.SelectNodes(xpath))
+				sum += int.Parse(node.InnerText);
+			return sum;
+		}
+
+		/// <summary>The report's Statistics add up the Statistics of each properties section.</summary>
+		public static void AssertTotalsAreTheSumOfTheSections(XmlDocument report)
+		{
+			Assert.NotEqual(0, Sum(report, "//SerializeComponents/Statistics/TotalCount"));
+			foreach (string mark in new[] { "Add", "Change", "Remove", "Match", "TotalCount" })
+				Assert.Equal(Sum(report, "//*[not(self::SerializeComponents)]/Statistics/" + mark), Sum(report, "//SerializeComponents/Statistics/" + mark));
+		}
+
 		public static void Run(Action<frmCompare> body)
 		{
 			Exception failure = null;

@@ -50,14 +50,6 @@ namespace AlraDor.Tests
 		static readonly string Original = Path.Combine(Ui.Data, "original.xtt");
 		static readonly string Updated = Path.Combine(Ui.Data, "updated.xtt");
 
-		static int Sum(XmlDocument report, string xpath)
-		{
-			int sum = 0;
-			foreach (XmlNode node in report.SelectNodes(xpath))
-				sum += int.Parse(node.InnerText);
-			return sum;
-		}
-
 		[Fact]
 		public void RunCompareWritesAndShowsTheReport()
 		{
@@ -78,8 +70,7 @@ namespace AlraDor.Tests
 			Assert.NotNull(components.SelectSingleNode(".//LabVIEWTest[@delta='Add']"));
 			Assert.NotNull(components.SelectSingleNode("WConfig/ShowToolTips[@delta='Add']"));
 			Assert.NotNull(components.SelectSingleNode("WConfig/sFont[@delta='Add']/FontFamily[@delta='Add'][.='Arial']"));
-			foreach (string mark in new[] { "Add", "Change", "Remove", "Match", "TotalCount" })
-				Assert.Equal(Sum(report, "//*[not(self::SerializeComponents)]/Statistics/" + mark), Sum(report, "//SerializeComponents/Statistics/" + mark));
+			Ui.AssertTotalsAreTheSumOfTheSections(report);
 			Assert.Equal(Original, components.SelectSingleNode("FileNames/BaseTree").InnerText);
 			Assert.Equal(Updated, components.SelectSingleNode("FileNames/ModifiedTree").InnerText);
 		}

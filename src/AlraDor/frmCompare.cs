@@ -431,112 +431,13 @@ namespace AlraDor
 
 		private void ParseTree(SerializeComponents baseTree, SerializeComponents modifiedTree, ref XmlDocument xmlDoc, ref XmlNode parentNode)
 		{
-			// The root-test section is always written, so both trees must have theRootTest and
-			// RootProperties set; if either is missing, a NullReferenceException is thrown and
-			// nothing in this method catches it.
-			XmlElement elt = xmlDoc.CreateElement("theRootTest");
-			elt.SetAttribute("NodeType", "Root");
+			// The root test, plug-in config, WConfig and registry sections, written as Compare.CompareTrees writes them.
+			CompareTestTree.Compare.ParseTree(baseTree, modifiedTree, ref xmlDoc, ref parentNode);
 
-            RootTest modifiedRootTest = modifiedTree.theRootTest;
-			RootTest baseRootTest = baseTree.theRootTest;
-
-			RootTestProperties baseRootProperties = baseRootTest.RootProperties;
-			RootTestProperties modifiedRootProperties = modifiedRootTest.RootProperties;
-
-
-			ThePlugInConfig modifiedPlugInConfig = modifiedTree.thePlugInConfig;
-			ThePlugInConfig basePlugInConfig = baseTree.thePlugInConfig;
-
-
-			WConfig modifiedWConfig = modifiedTree.WConfig;
-			WConfig baseWConfig = baseTree.WConfig;
-
-
-			TheRegistry modifiedRegistryConfig = modifiedTree.theRegistry;
-			TheRegistry baseRegistryConfig = baseTree.theRegistry;
-
-
-
-			// Property differences are written into elt first and the folder comparison second,
-			// both under the same theRootTest element before it is attached to parentNode.
-			modifiedRootProperties.CompareProperties("RootProperties", baseRootProperties, null, ref xmlDoc, ref elt);
-			baseRootTest.CompareFolders(modifiedRootTest, baseRootTest, null, ref xmlDoc, ref elt);
-			parentNode.AppendChild(elt);	
-
-			
-
-			// Each optional section follows the same three cases. If both trees have it, modified
-			// is compared against base. If only base has it, base is compared with itself and
-			// marked Remove. If only modified has it, modified is compared with itself and marked
-			// Add. If neither tree has it, no element is written.
-			if (basePlugInConfig != null && modifiedPlugInConfig != null)
-			{
-				
-				elt = xmlDoc.CreateElement("thePlugInConfig");
-				basePlugInConfig.ComparePlugInConfig(modifiedPlugInConfig, basePlugInConfig, null, ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-			else if (basePlugInConfig != null && modifiedPlugInConfig == null)
-			{
-				
-				elt = xmlDoc.CreateElement("thePlugInConfig");
-				basePlugInConfig.ComparePlugInConfig(basePlugInConfig, basePlugInConfig, "Remove", ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-			else if (basePlugInConfig == null && modifiedPlugInConfig != null)
-			{
-				
-				elt = xmlDoc.CreateElement("thePlugInConfig");
-				modifiedPlugInConfig.ComparePlugInConfig(modifiedPlugInConfig, modifiedPlugInConfig, "Add", ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-
-
-
-			if (baseWConfig != null && modifiedWConfig != null)
-			{
-				elt = xmlDoc.CreateElement("WConfig");
-				baseWConfig.CompareWConfig(modifiedWConfig, baseWConfig, null, ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-
-			}
-			else if (baseWConfig != null && modifiedWConfig == null)
-			{
-				elt = xmlDoc.CreateElement("WConfig");
-				baseWConfig.CompareWConfig(baseWConfig, baseWConfig, "Remove", ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-			else if (baseWConfig == null && modifiedWConfig != null)
-			{
-				elt = xmlDoc.CreateElement("WConfig");
-				modifiedWConfig.CompareWConfig(modifiedWConfig, modifiedWConfig, "Add", ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-
-			
-			if (baseRegistryConfig != null && modifiedRegistryConfig != null)
-			{
-				elt = xmlDoc.CreateElement("theRegistry");
-				baseRegistryConfig.CompareRegistry(modifiedRegistryConfig, baseRegistryConfig, null, ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-			else if (baseRegistryConfig != null && modifiedRegistryConfig == null)
-			{
-				elt = xmlDoc.CreateElement("theRegistry");
-				baseRegistryConfig.CompareRegistry(baseRegistryConfig, baseRegistryConfig, "Remove", ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-			else if (baseRegistryConfig == null && modifiedRegistryConfig != null)
-			{
-				elt = xmlDoc.CreateElement("theRegistry");
-				modifiedRegistryConfig.CompareRegistry(modifiedRegistryConfig, modifiedRegistryConfig, "Add", ref xmlDoc, ref elt);
-				parentNode.AppendChild(elt);
-			}
-			
 			// Statistics is written last, after every comparison has run; its counters are reset
 			// at the start of each run in wbBrowse_DocumentCompleted.
 			fileCompareStatus.Text = "Calculating the statistics..";
-			elt = xmlDoc.CreateElement("Statistics");
+			XmlElement elt = xmlDoc.CreateElement("Statistics");
 			Statistics.GlobalStatistic(ref xmlDoc, ref elt);
 			parentNode.AppendChild(elt);
 		}
