@@ -300,38 +300,6 @@ namespace RALNOZA.CompareTestTree
 			CommonFunctions.AddElement("ExecutionIfFailBasedOn", this.executionIfFailBasedOn,baseProperties.executionIfFailBasedOn, overrideAttrib);
 
 
-		}	
-		
-		internal bool IsModified(TestProperties bProperties)
-		{
-			
-			if (bProperties == null)
-				return true;
-
-			System.Type QTMPropertiesType = bProperties.GetType();
-			System.Reflection.PropertyInfo[] propertieslist = QTMPropertiesType.GetProperties();
-			
-			foreach (System.Reflection.PropertyInfo property in propertieslist)
-			{
-				System.Object newValue = property.GetValue(this, null);
-				System.Object baseValue = property.GetValue(bProperties, null);
-
-				if(newValue != null && baseValue != null)
-				{
-					if(!newValue.Equals(baseValue))
-					{ 
-						return true;
-					}
-					else
-						if(!(newValue == null && baseValue == null))
-					{
-						return true;
-					}
-
-				}
-			}
-
-			return false;
 		}
 
 	}
