@@ -39,6 +39,7 @@ namespace AlraDor.Tests
 			Assert.Equal("Match", ((XmlElement)properties.SelectSingleNode("MinorLoopLoggingOf")).GetAttribute("delta"));
 			Assert.NotNull(properties.SelectSingleNode("ExecutionIfFailBasedOn"));
 			Assert.Equal(1, properties.SelectNodes("StopOnError").Count);
+			Assert.Equal("Continue", properties.SelectSingleNode("ExecutionIfPassType[@delta='Match']").InnerText);
 		}
 
 		[Fact]
@@ -75,6 +76,19 @@ namespace AlraDor.Tests
 				Assert.NotEmpty(node.SelectNodes(".//*[@delta='Match']"));
 				Assert.Empty(node.SelectNodes(".//*[@delta!='Match']"));
 			}
+		}
+
+		[Fact]
+		public void InsertNewTestWritesTheFolderWithItsProperties()
+		{
+			RootTest root = Load("original.xtt").theRootTest;
+			XmlDocument xmlDoc = new XmlDocument();
+			XmlElement parent = xmlDoc.CreateElement("theRootTest");
+
+			root.InsertNewTest((BaseTest)root.TestList[1], "Add", ref xmlDoc, ref parent);
+
+			Assert.Equal("Old", parent.SelectSingleNode("FolderTest[@delta='Add']/FolderProperties/TestName[@delta='Add']").InnerText);
+			Assert.Equal(1, parent.ChildNodes.Count);
 		}
 
 		[Fact]

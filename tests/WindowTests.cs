@@ -70,6 +70,9 @@ namespace AlraDor.Tests
 			Assert.NotNull(components.SelectSingleNode(".//LabVIEWTest[@delta='Add']"));
 			Assert.NotNull(components.SelectSingleNode("WConfig/ShowToolTips[@delta='Add']"));
 			Assert.NotNull(components.SelectSingleNode("WConfig/sFont[@delta='Add']/FontFamily[@delta='Add'][.='Arial']"));
+			Assert.NotNull(components.SelectSingleNode("thePlugInConfig/TestResultsConfig[@delta='Remove']/PlugInName[.='Logger']"));
+			Assert.NotNull(components.SelectSingleNode("theRegistry//TestContainers/Tests[Name[@delta='Match'][.='Probe']]/Parameters/ParameterCls/Value[@delta='Change'][@from='1'][@to='2']"));
+			Assert.NotNull(components.SelectSingleNode(".//Scenarios/ConditionCheckAsString[@delta='Change'][@from=''][@to='True']"));
 			Ui.AssertTotalsAreTheSumOfTheSections(report);
 			Assert.Equal(Original, components.SelectSingleNode("FileNames/BaseTree").InnerText);
 			Assert.Equal(Updated, components.SelectSingleNode("FileNames/ModifiedTree").InnerText);

@@ -66,7 +66,7 @@ namespace RALNOZA.CompareTestTree
             this.conditions = new List<BaseCondition>();
         }
 
-        public ConditionMgr(string expression)
+        public ConditionMgr(string expression) : this()
         {
             this.Expression = expression;
         }

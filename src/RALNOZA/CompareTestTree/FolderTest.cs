@@ -332,20 +332,21 @@ namespace RALNOZA.CompareTestTree
 
         public void InsertNewTest(BaseTest newTest, string deltaTag, ref System.Xml.XmlDocument xmlDoc, ref System.Xml.XmlElement therootNode)
         {
-            if (newTest.NodeType == "FolderTest")
+            if (newTest.NodeType == FolderTest.FOLDER)
             {
                 System.Xml.XmlElement folderElement = xmlDoc.CreateElement("FolderTest");
                 folderElement.SetAttribute("NodeType", FolderTest.FOLDER);
                 folderElement.SetAttribute("delta", deltaTag);
 
                 FolderTest thisFolder = (FolderTest)newTest;
-                thisFolder.FolderProperties.CompareProperties("FolderProperties", thisFolder.FolderProperties, deltaTag, ref xmlDoc, ref therootNode);
+                thisFolder.FolderProperties.CompareProperties("FolderProperties", thisFolder.FolderProperties, deltaTag, ref xmlDoc, ref folderElement);
 
                 // process all the trees on this folder
                 foreach (BaseTest aTest in thisFolder.TestList)
                 {
                     thisFolder.InsertNewTest(aTest, deltaTag, ref xmlDoc, ref folderElement);
                 }
+                therootNode.AppendChild(folderElement);
             }
             else if (newTest.NodeType == "DotNetTest")
             {

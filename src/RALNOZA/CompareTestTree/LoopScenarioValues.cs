@@ -57,7 +57,7 @@ namespace RALNOZA.CompareTestTree
             {
                 try
                 {
-                    string[] commaSep = value.Split(',');
+                    string[] commaSep = value.Length == 0 ? new string[0] : value.Split(',');
                     foreach (string s in commaSep)
                     {
                         try
@@ -103,7 +103,7 @@ namespace RALNOZA.CompareTestTree
             {
                 try
                 {
-                    string[] commaSep = value.Split(',');
+                    string[] commaSep = value.Length == 0 ? new string[0] : value.Split(',');
                     foreach (string s in commaSep)
                     {
                         try
@@ -151,7 +151,7 @@ namespace RALNOZA.CompareTestTree
             {
                 try
                 {
-                    string[] commaSep = value.Split(LoopScenarioValues.DESCRIPTION_STRING_SEPARATOR.ToCharArray()[0]);
+                    string[] commaSep = value.Length == 0 ? new string[0] : value.Split(LoopScenarioValues.DESCRIPTION_STRING_SEPARATOR.ToCharArray()[0]);
                     foreach (string s in commaSep)
                     {
                         try
@@ -229,6 +229,7 @@ namespace RALNOZA.CompareTestTree
                 if (index < 0)
                     loopCondition.CompareLoopConditions("LoopConditions", loopCondition, "Add", ref xmlDoc, ref parentElement);
             }
+            CommonFunctions.ParentNode = parentElement;
             CommonFunctions.AddElement("DontRunConditionAsString", DontRunConditionAsString, baseLoopScenario.DontRunConditionAsString, overrideAttrib);
             CommonFunctions.AddElement("ConditionCheckAsString", ConditionCheckAsString, baseLoopScenario.ConditionCheckAsString, overrideAttrib);
             CommonFunctions.AddElement("DescriptionsAsString", DescriptionsAsString, baseLoopScenario.DescriptionsAsString, overrideAttrib);

@@ -175,12 +175,14 @@ namespace RALNOZA.CompareTestTree {
             CommonFunctions.RootDoc = xmlDoc;
             CommonFunctions.ParentNode = parentNode;
             CommonFunctions.AddElement("NumPlugIn", (int)modPlugin.NumPlugIn, (int)basePlugin.NumPlugIn, overrideAttrib);
-            if ((basePlugin.TestResultsConfig != null) && (modPlugin.TestResultsConfig != null))
+            if ((basePlugin.TestResultsConfig != null) || (modPlugin.TestResultsConfig != null))
             {
+                if (basePlugin.TestResultsConfig != null)
                 for (i = 0; i < basePlugin.TestResultsConfig.Length; i++)
                 {
                     k = -1;
                     baseTest = (TestResultsConfig)basePlugin.TestResultsConfig.GetValue(i);
+                    if (modPlugin.TestResultsConfig != null)
                     for (j = 0; j < modPlugin.TestResultsConfig.Length; j++)
                     {
                         modTest = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(j);
@@ -200,10 +202,12 @@ namespace RALNOZA.CompareTestTree {
                         modTest.CompareTestResultsConfig("TestResultsConfig", baseTest, overrideAttrib, ref xmlDoc, ref parentNode);
                     }
                 }
+                if (modPlugin.TestResultsConfig != null)
                 for (i = 0; i < modPlugin.TestResultsConfig.Length; i++)
                 {
                     k = -1;
                     modTest = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(i);
+                    if (basePlugin.TestResultsConfig != null)
                     for (j = 0; j < basePlugin.TestResultsConfig.Length; j++)
                     {
                         baseTest = (TestResultsConfig)basePlugin.TestResultsConfig.GetValue(j);
@@ -384,7 +388,7 @@ namespace RALNOZA.CompareTestTree {
                     }
                     else
                     {
-                        CommonFunctions.AddElement("PlugInConfigNames", PlugInConfigNames.GetValue(k).ToString(), baseTestResultsConfig.PlugInConfigNames.GetValue(i).ToString(),null);
+                        CommonFunctions.AddElement("PlugInConfigNames", PlugInConfigNames.GetValue(k).ToString(), baseTestResultsConfig.PlugInConfigNames.GetValue(i).ToString(), overrideAttrib);
                     }
                 }
             }

@@ -232,7 +232,7 @@ namespace RALNOZA.CompareTestTree
             }
             try
             {
-                if (parentNode.Attributes["delta"] != null)
+                if (parentNode.Attributes != null && parentNode.Attributes["delta"] != null)
                 {
                     TotalCount++;
 

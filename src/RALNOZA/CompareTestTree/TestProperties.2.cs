@@ -21,6 +21,7 @@ namespace RALNOZA.CompareTestTree
 		string executionIfPassBranch="", executionIfPassType="", executionIfPassBasedOn ="", executionIfPassCaption="";
 		string executionIfWarnBranch="", executionIfWarnType="", executionIfWarnBasedOn = "", executionIfWarnCaption="";
 		string executionIfFailBranch="", executionIfFailType="", executionIfFailBasedOn = "", executionIfFailCaption="";
+		string executionIfOtherBranch="", executionIfOtherType="", executionIfOtherCaption="";
 
 
 		#region Execution
@@ -31,18 +32,18 @@ namespace RALNOZA.CompareTestTree
 		[TypeConverter(typeof(PostConditionActionConverter))]
 		public string ActionIfOther
 		{
-			get{return executionIfPassType + "|" + executionIfPassCaption + '|' + executionIfPassBranch;}
+			get{return executionIfOtherType + "|" + executionIfOtherCaption + '|' + executionIfOtherBranch;}
 			set
 			{
 				string[] retval = null;
 				if (value != null)
 					retval = value.Split('|');
 
-				if (retval != null)
+				if (retval != null && retval.Length > 2)
 				{
-					executionIfPassType = retval[0];
-					executionIfPassCaption = retval[1];
-					executionIfPassBranch = retval[2];
+					executionIfOtherType = retval[0];
+					executionIfOtherCaption = retval[1];
+					executionIfOtherBranch = retval[2];
 				}
 			}
 		}
@@ -61,7 +62,7 @@ namespace RALNOZA.CompareTestTree
 				if (value != null)
 					retval = value.Split('|');
 
-				if (retval != null)
+				if (retval != null && retval.Length > 2)
 				{
 					executionIfPassType = retval[0];
 					executionIfPassCaption = retval[1];
@@ -84,7 +85,7 @@ namespace RALNOZA.CompareTestTree
 				if (value != null)
 					retval = value.Split('|');
 
-				if (retval != null)
+				if (retval != null && retval.Length > 2)
 				{
 					executionIfWarnType = retval[0];
 					executionIfWarnCaption = retval[1];
@@ -107,7 +108,7 @@ namespace RALNOZA.CompareTestTree
 				if (value != null)
 					retval = value.Split('|');
 
-				if (retval != null)
+				if (retval != null && retval.Length > 2)
 				{
 					executionIfFailType = retval[0];
 					executionIfFailCaption = retval[1];
@@ -141,7 +142,7 @@ namespace RALNOZA.CompareTestTree
 		{
 			get
 			{
-				switch(minorLoopType.ToUpper())
+				switch((minorLoopType ?? "").ToUpper())
 				{
 					case "1":
 						return LoopTypes.STARTSTOPSTEP;

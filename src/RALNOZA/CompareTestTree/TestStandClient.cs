@@ -386,7 +386,8 @@ namespace RALNOZA.CompareTestTree
                     }
 
                 }
-            parentNode.AppendChild((XmlNode)paramNode);
+            node.AppendChild((XmlNode)paramNode);
+            parentNode.AppendChild((XmlNode)node);
         }//Compare(reg test)
 
     }//Class TestCOntainers(Test)
