@@ -90,6 +90,13 @@ namespace AlraDor.Tests
 				string missing = Path.Combine(Ui.Data, "missing.xtt");
 				Ui.RunCompare(form, missing, Updated);
 				Assert.Contains(missing, Ui.Status(form));
+
+				string rootless = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xtt");
+				File.WriteAllText(rootless, "<SerializeComponents/>");
+				Ui.RunCompare(form, rootless, Updated);
+				File.Delete(rootless);
+				Assert.StartsWith("Object reference not set to an instance of an object", Ui.Status(form));
+				Assert.True(Ui.Find<Button>(form, "btnRunCompare").Enabled);
 			});
 			Assert.False(File.Exists(Ui.ResultFile));
 		}

@@ -613,8 +613,19 @@ namespace AlraDor
                 CreateXmlDoc(out xmlDoc, out xmlSerializeElt);
 
                 // Diff sections go under SerializeComponents first; FileNames is appended after
-                // them, so it ends up as the last child.
-                ParseTree(baseTree, modifiedTree, ref xmlDoc, ref xmlSerializeElt);
+                // them, so it ends up as the last child. A tree without its root test or root
+                // properties ends the run as a failed load does.
+                try
+                {
+                    ParseTree(baseTree, modifiedTree, ref xmlDoc, ref xmlSerializeElt);
+                }
+                catch (Exception ex)
+                {
+                    fileCompareStatus.Text = ex.Message;
+                    CommonFunctions.DisplayReport = false;
+                    btnRunCompare.Enabled = true;
+                    return;
+                }
 
                 XmlElement ixdanorNodeElement = xmlDoc.CreateElement("FileNames");
                 FileNames.AddFileNames(txtOldPath.Text, txtNewPath.Text, ref xmlDoc, ref ixdanorNodeElement);
@@ -627,7 +638,11 @@ namespace AlraDor
                 }
                 catch (Exception ex)
                 {
+                    // The result of an earlier run is neither shown nor offered as this one's.
                     fileCompareStatus.Text = ex.Message;
+                    CommonFunctions.DisplayReport = false;
+                    btnRunCompare.Enabled = true;
+                    return;
                 }
 
                 if (File.Exists(tempResultFilePath) == true)
@@ -659,6 +674,7 @@ namespace AlraDor
             // Shown modally, so the main form waits until the box is closed.
             Form frmAbout = new frmCompareAboutBox();
             frmAbout.ShowDialog();
+            frmAbout.Dispose();
         }
 	}
 }
