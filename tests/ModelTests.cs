@@ -161,6 +161,11 @@ namespace AlraDor.Tests
 			Ui.AssertTotalsAreTheSumOfTheSections(report);
 			Assert.Equal(compare.SourceFile, components.SelectSingleNode("FileNames/BaseTree").InnerText);
 			Assert.Equal(compare.ModifiedFile, components.SelectSingleNode("FileNames/ModifiedTree").InnerText);
+
+			compare.SourceFile = compare.ResultFile;
+			File.WriteAllText(compare.SourceFile, "<rootnode/>");
+			Assert.False(compare.CompareTrees());
+			File.Delete(compare.SourceFile);
 		}
 
 		[Fact]

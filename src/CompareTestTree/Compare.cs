@@ -84,7 +84,11 @@ namespace CompareTestTree
                 xmlDoc.Save(resultFile);
             }
             catch
-            { }
+            {
+                // A file that cannot be read or compared is released and reported as a failure.
+                OpenedFile.Close();
+                return false;
+            }
             return true;
         }
 
