@@ -591,32 +591,22 @@ namespace AlraDor
 
                 SerializeComponents baseTree = null;
                 SerializeComponents modifiedTree = null;
+                XmlDocument xmlDoc;
+                XmlNode xmlSerializeElt;
 
                 //Load the first tree.
                 try
                 {
-                    // The updated file is loaded first; if either load throws, the run ends with
-                    // the message shown, the flag cleared and the button re-enabled.
+                    // The updated file is loaded first; if either load throws, or a tree lacks its
+                    // root test or root properties, the run ends with the message shown, the flag
+                    // cleared and the button re-enabled.
                     LoadTree(txtNewPath.Text, out modifiedTree);
                     LoadTree(txtOldPath.Text, out baseTree);
-                }
-                catch (Exception ex)
-                {
-                    fileCompareStatus.Text = ex.Message;
-                    CommonFunctions.DisplayReport = false;
-                    btnRunCompare.Enabled = true;
-                    return;
-                }
 
-                XmlDocument xmlDoc;
-                XmlNode xmlSerializeElt;
-                CreateXmlDoc(out xmlDoc, out xmlSerializeElt);
+                    CreateXmlDoc(out xmlDoc, out xmlSerializeElt);
 
-                // Diff sections go under SerializeComponents first; FileNames is appended after
-                // them, so it ends up as the last child. A tree without its root test or root
-                // properties ends the run as a failed load does.
-                try
-                {
+                    // Diff sections go under SerializeComponents first; FileNames is appended after
+                    // them, so it ends up as the last child.
                     ParseTree(baseTree, modifiedTree, ref xmlDoc, ref xmlSerializeElt);
                 }
                 catch (Exception ex)
