@@ -93,37 +93,35 @@ namespace RALNOZA.CompareTestTree
 
 		public virtual void HandleTheTests(BaseTest baseTest, string matchString, ref System.Xml.XmlDocument xmlDoc, ref System.Xml.XmlElement theFolderNode)
 		{
-			Type baseType = baseTest.GetType();
-			
 			XmlElement displayNode;
 			if(NodeType == "Folder")
 			{
 				displayNode = xmlDoc.CreateElement("FolderTest");
 				displayNode.SetAttribute("NodeType", "Folder");
-				FolderTest folder2 = (FolderTest)this;
-				FolderTest folder3 = (FolderTest)baseTest;
-				folder2.FolderProperties.CompareProperties("FolderProperties", folder3.FolderProperties, null, ref xmlDoc, ref displayNode);
-				folder2.CompareFolders(folder2, folder3, null, ref xmlDoc, ref displayNode);
-				theFolderNode.AppendChild((XmlNode)displayNode); 
+				FolderTest modifiedFolder = (FolderTest)this;
+				FolderTest baseFolder = (FolderTest)baseTest;
+				modifiedFolder.FolderProperties.CompareProperties("FolderProperties", baseFolder.FolderProperties, null, ref xmlDoc, ref displayNode);
+				modifiedFolder.CompareFolders(modifiedFolder, baseFolder, null, ref xmlDoc, ref displayNode);
+				theFolderNode.AppendChild(displayNode); 
 				return;
 			}
 			displayNode = xmlDoc.CreateElement("FolderTest");
 			
 			//call the function to serialze the tests
 			CompareTestProperties(baseTest, matchString, ref xmlDoc, ref displayNode );
-			theFolderNode.AppendChild((XmlNode)displayNode);
+			theFolderNode.AppendChild(displayNode);
 		}
 
 
 		public virtual void CompareTestProperties(BaseTest currBaseTest, string overrideAttrib, ref System.Xml.XmlDocument xmlDoc, ref System.Xml.XmlElement parentNode)
 		{
-			TestParameter testparam3 = null;
-			TestParameter testparam2 = null;
+			TestParameter baseParam = null;
+			TestParameter modifiedParam = null;
 			XmlElement node;
 			XmlElement xparameters;
-			int count2 = 0, count3=0;
+			int modifiedIndex = 0, baseIndex=0;
 			int matchIndex=-1;
-			int beforeCount = Statistics.AddCount;
+			int addCount = Statistics.AddCount;
 			int changeCount = Statistics.ChangeCount;
 			int removeCount = Statistics.RemoveCount;
 			Type baseType = currBaseTest.GetType();
@@ -131,312 +129,312 @@ namespace RALNOZA.CompareTestTree
 			switch(baseType.Name)
 			{
 				case "DotNetTest":
-					DotNetTestProperties dotNetTest2 = (DotNetTestProperties)this.Properties;
-					DotNetTestProperties dotNetTest3 = (DotNetTestProperties)currBaseTest.Properties;
+					DotNetTestProperties modifiedDotNetProperties = (DotNetTestProperties)this.Properties;
+					DotNetTestProperties baseDotNetProperties = (DotNetTestProperties)currBaseTest.Properties;
 					node = xmlDoc.CreateElement(baseType.Name);
 					node.SetAttribute("NodeType", TEST);
 					if(overrideAttrib != null)
 						node.SetAttribute("delta", overrideAttrib);
 
-					dotNetTest2.CompareProperties("DotNetProperties", dotNetTest3, overrideAttrib, ref xmlDoc, ref node );
+					modifiedDotNetProperties.CompareProperties("DotNetProperties", baseDotNetProperties, overrideAttrib, ref xmlDoc, ref node );
 			
 					xparameters = xmlDoc.CreateElement("Parameters");
 					if(overrideAttrib != null) node.SetAttribute("delta", overrideAttrib);
-					if(dotNetTest3.Parameters.ParameterCls.Count > 0)
-						for(count3 = 0; count3 < dotNetTest3.Parameters.ParameterCls.Count; count3++)
+					if(baseDotNetProperties.Parameters.ParameterCls.Count > 0)
+						for(baseIndex = 0; baseIndex < baseDotNetProperties.Parameters.ParameterCls.Count; baseIndex++)
 						{
 							matchIndex = -1;
-							testparam3 = (TestParameter)dotNetTest3.Parameters.ParameterCls[count3];
-							if(dotNetTest2.Parameters.ParameterCls.Count > 0)
-								for(count2 = 0; count2 < dotNetTest2.Parameters.ParameterCls.Count; count2++)
+							baseParam = (TestParameter)baseDotNetProperties.Parameters.ParameterCls[baseIndex];
+							if(modifiedDotNetProperties.Parameters.ParameterCls.Count > 0)
+								for(modifiedIndex = 0; modifiedIndex < modifiedDotNetProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 								{
-									testparam2 = (TestParameter)dotNetTest2.Parameters.ParameterCls[count2];
-									if(testparam3.Name == testparam2.Name)
+									modifiedParam = (TestParameter)modifiedDotNetProperties.Parameters.ParameterCls[modifiedIndex];
+									if(baseParam.Name == modifiedParam.Name)
 									{
-										matchIndex = count2;
+										matchIndex = modifiedIndex;
 										break;
 									}
 								}//for loop to check for the existence of test parameters
 							if(matchIndex < 0)
 							{
-								testparam3.CompareParameters("ParameterCls", testparam3, "Remove", ref xmlDoc, ref xparameters);
+								baseParam.CompareParameters("ParameterCls", baseParam, "Remove", ref xmlDoc, ref xparameters);
 							}
 							else
 							{
-								testparam2.CompareParameters("ParameterCls", testparam3, overrideAttrib, ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", baseParam, overrideAttrib, ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if a parameter should be removed
 
 					//Now check if any param has been added
-					if(dotNetTest2.Parameters.ParameterCls.Count > 0)
-						for(count2 = 0; count2 < dotNetTest2.Parameters.ParameterCls.Count; count2++)
+					if(modifiedDotNetProperties.Parameters.ParameterCls.Count > 0)
+						for(modifiedIndex = 0; modifiedIndex < modifiedDotNetProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 						{
 							matchIndex = -1;
-							testparam2 = (TestParameter)dotNetTest2.Parameters.ParameterCls[count2];
-							if(dotNetTest3.Parameters.ParameterCls.Count > 0)
-								for(count3 = 0; count3 < dotNetTest3.Parameters.ParameterCls.Count; count3++)
+							modifiedParam = (TestParameter)modifiedDotNetProperties.Parameters.ParameterCls[modifiedIndex];
+							if(baseDotNetProperties.Parameters.ParameterCls.Count > 0)
+								for(baseIndex = 0; baseIndex < baseDotNetProperties.Parameters.ParameterCls.Count; baseIndex++)
 								{
-									testparam3 = (TestParameter)dotNetTest3.Parameters.ParameterCls[count3];
-									if(testparam2.Name == testparam3.Name)
+									baseParam = (TestParameter)baseDotNetProperties.Parameters.ParameterCls[baseIndex];
+									if(modifiedParam.Name == baseParam.Name)
 									{
-										matchIndex = count3;
+										matchIndex = baseIndex;
 									}
 								}//for loop to check for the existence of test parameters in test
 							if(matchIndex < 0)
 							{
-								testparam2.CompareParameters("ParameterCls", testparam2, "Add", ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", modifiedParam, "Add", ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if any parameter has been added
-					count2=0;count3=0;
-					node.AppendChild((XmlNode)xparameters);
+					modifiedIndex=0;baseIndex=0;
+					node.AppendChild(xparameters);
 					 
 					break;
 				case "CTSTest":
-					CTSTestProperties ctsTest2 = (CTSTestProperties)this.Properties;
-					CTSTestProperties ctsTest3 = (CTSTestProperties)currBaseTest.Properties;
+					CTSTestProperties modifiedCtsProperties = (CTSTestProperties)this.Properties;
+					CTSTestProperties baseCtsProperties = (CTSTestProperties)currBaseTest.Properties;
 					node = xmlDoc.CreateElement(baseType.Name);
 					node.SetAttribute("NodeType", TEST);
 					if(overrideAttrib != null)
 						node.SetAttribute("delta", overrideAttrib);
 
-					ctsTest2.CompareProperties("CTSProperties", ctsTest3, overrideAttrib, ref xmlDoc, ref node  );
+					modifiedCtsProperties.CompareProperties("CTSProperties", baseCtsProperties, overrideAttrib, ref xmlDoc, ref node  );
 
 					xparameters = xmlDoc.CreateElement("Parameters");
 					if(overrideAttrib != null) node.SetAttribute("delta", overrideAttrib);
-					if(ctsTest3.Parameters.ParameterCls.Count > 0)
-						for(count3 = 0; count3 < ctsTest3.Parameters.ParameterCls.Count; count3++)
+					if(baseCtsProperties.Parameters.ParameterCls.Count > 0)
+						for(baseIndex = 0; baseIndex < baseCtsProperties.Parameters.ParameterCls.Count; baseIndex++)
 						{
 							matchIndex = -1;
-							testparam3 = (TestParameter)ctsTest3.Parameters.ParameterCls[count3];
-							if(ctsTest2.Parameters.ParameterCls.Count > 0)
-								for(count2 = 0; count2 < ctsTest2.Parameters.ParameterCls.Count; count2++)
+							baseParam = (TestParameter)baseCtsProperties.Parameters.ParameterCls[baseIndex];
+							if(modifiedCtsProperties.Parameters.ParameterCls.Count > 0)
+								for(modifiedIndex = 0; modifiedIndex < modifiedCtsProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 								{
-									testparam2 = (TestParameter)ctsTest2.Parameters.ParameterCls[count2];
-									if(testparam3.Name == testparam2.Name)
+									modifiedParam = (TestParameter)modifiedCtsProperties.Parameters.ParameterCls[modifiedIndex];
+									if(baseParam.Name == modifiedParam.Name)
 									{
-										matchIndex = count2;
+										matchIndex = modifiedIndex;
 										break;
 									}
 								}//for loop to check for the existence of test parameters
 							if(matchIndex < 0)
 							{
-								testparam3.CompareParameters("ParameterCls", testparam3, "Remove", ref xmlDoc, ref xparameters);
+								baseParam.CompareParameters("ParameterCls", baseParam, "Remove", ref xmlDoc, ref xparameters);
 							}
 							else
 							{
-								testparam2.CompareParameters("ParameterCls", testparam3, overrideAttrib, ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", baseParam, overrideAttrib, ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if a parameter should be removed
 
 					//Now check if any param has been added
-					if(ctsTest2.Parameters.ParameterCls.Count > 0)
-						for(count2 = 0; count2 < ctsTest2.Parameters.ParameterCls.Count; count2++)
+					if(modifiedCtsProperties.Parameters.ParameterCls.Count > 0)
+						for(modifiedIndex = 0; modifiedIndex < modifiedCtsProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 						{
 							matchIndex = -1;
-							testparam2 = (TestParameter)ctsTest2.Parameters.ParameterCls[count2];
-							if(ctsTest3.Parameters.ParameterCls.Count > 0)
-								for(count3 = 0; count3 < ctsTest3.Parameters.ParameterCls.Count; count3++)
+							modifiedParam = (TestParameter)modifiedCtsProperties.Parameters.ParameterCls[modifiedIndex];
+							if(baseCtsProperties.Parameters.ParameterCls.Count > 0)
+								for(baseIndex = 0; baseIndex < baseCtsProperties.Parameters.ParameterCls.Count; baseIndex++)
 								{
-									testparam3 = (TestParameter)ctsTest3.Parameters.ParameterCls[count3];
-									if(testparam2.Name == testparam3.Name)
+									baseParam = (TestParameter)baseCtsProperties.Parameters.ParameterCls[baseIndex];
+									if(modifiedParam.Name == baseParam.Name)
 									{
-										matchIndex = count3;
+										matchIndex = baseIndex;
 									}
 								}//for loop to check for the existence of test parameters in test
 							if(matchIndex < 0)
 							{
-								testparam2.CompareParameters("ParameterCls", testparam2, "Add", ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", modifiedParam, "Add", ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if any parameter has been added
-					count2=0;count3=0;
-					node.AppendChild((XmlNode)xparameters);
+					modifiedIndex=0;baseIndex=0;
+					node.AppendChild(xparameters);
 					 
 					break;
 				case "HiveTest":
-					HiveTestProperties hiveTest2 = (HiveTestProperties)this.Properties;
-					HiveTestProperties hiveTest3 = (HiveTestProperties)currBaseTest.Properties;
+					HiveTestProperties modifiedHiveProperties = (HiveTestProperties)this.Properties;
+					HiveTestProperties baseHiveProperties = (HiveTestProperties)currBaseTest.Properties;
 					node = xmlDoc.CreateElement(baseType.Name);
 					node.SetAttribute("NodeType", TEST);
 					if(overrideAttrib != null)
 						node.SetAttribute("delta", overrideAttrib);
 
-					hiveTest2.CompareProperties("HiveProperties", hiveTest3, overrideAttrib, ref xmlDoc, ref node  );
+					modifiedHiveProperties.CompareProperties("HiveProperties", baseHiveProperties, overrideAttrib, ref xmlDoc, ref node  );
 
 					xparameters = xmlDoc.CreateElement("Parameters");
 					if(overrideAttrib != null) node.SetAttribute("delta", overrideAttrib);
-					if(hiveTest3.Parameters.ParameterCls.Count > 0)
-						for(count3 = 0; count3 < hiveTest3.Parameters.ParameterCls.Count; count3++)
+					if(baseHiveProperties.Parameters.ParameterCls.Count > 0)
+						for(baseIndex = 0; baseIndex < baseHiveProperties.Parameters.ParameterCls.Count; baseIndex++)
 						{
 							matchIndex = -1;
-							testparam3 = (TestParameter)hiveTest3.Parameters.ParameterCls[count3];
-							if(hiveTest2.Parameters.ParameterCls.Count > 0)
-								for(count2 = 0; count2 < hiveTest2.Parameters.ParameterCls.Count; count2++)
+							baseParam = (TestParameter)baseHiveProperties.Parameters.ParameterCls[baseIndex];
+							if(modifiedHiveProperties.Parameters.ParameterCls.Count > 0)
+								for(modifiedIndex = 0; modifiedIndex < modifiedHiveProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 								{
-									testparam2 = (TestParameter)hiveTest2.Parameters.ParameterCls[count2];
-									if(testparam3.Name == testparam2.Name)
+									modifiedParam = (TestParameter)modifiedHiveProperties.Parameters.ParameterCls[modifiedIndex];
+									if(baseParam.Name == modifiedParam.Name)
 									{
-										matchIndex = count2;
+										matchIndex = modifiedIndex;
 										break;
 									}
 								}//for loop to check for the existence of test parameters
 							if(matchIndex < 0)
 							{
-								testparam3.CompareParameters("ParameterCls", testparam3, "Remove", ref xmlDoc, ref xparameters);
+								baseParam.CompareParameters("ParameterCls", baseParam, "Remove", ref xmlDoc, ref xparameters);
 							}
 							else
 							{
-								testparam2.CompareParameters("ParameterCls", testparam3, overrideAttrib, ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", baseParam, overrideAttrib, ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if a parameter should be removed
 
 					//Now check if any param has been added
-					if(hiveTest2.Parameters.ParameterCls.Count > 0)
-						for(count2 = 0; count2 < hiveTest2.Parameters.ParameterCls.Count; count2++)
+					if(modifiedHiveProperties.Parameters.ParameterCls.Count > 0)
+						for(modifiedIndex = 0; modifiedIndex < modifiedHiveProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 						{
 							matchIndex = -1;
-							testparam2 = (TestParameter)hiveTest2.Parameters.ParameterCls[count2];
-							if(hiveTest3.Parameters.ParameterCls.Count > 0)
-								for(count3 = 0; count3 < hiveTest3.Parameters.ParameterCls.Count; count3++)
+							modifiedParam = (TestParameter)modifiedHiveProperties.Parameters.ParameterCls[modifiedIndex];
+							if(baseHiveProperties.Parameters.ParameterCls.Count > 0)
+								for(baseIndex = 0; baseIndex < baseHiveProperties.Parameters.ParameterCls.Count; baseIndex++)
 								{
-									testparam3 = (TestParameter)hiveTest3.Parameters.ParameterCls[count3];
-									if(testparam2.Name == testparam3.Name)
+									baseParam = (TestParameter)baseHiveProperties.Parameters.ParameterCls[baseIndex];
+									if(modifiedParam.Name == baseParam.Name)
 									{
-										matchIndex = count3;
+										matchIndex = baseIndex;
 									}
 								}//for loop to check for the existence of test parameters in test
 							if(matchIndex < 0)
 							{
-								testparam2.CompareParameters("ParameterCls", testparam2, "Add", ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", modifiedParam, "Add", ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if any parameter has been added
-					count2=0;count3=0;
-					node.AppendChild((XmlNode)xparameters);
+					modifiedIndex=0;baseIndex=0;
+					node.AppendChild(xparameters);
 					 
 					break;
 				case "ScriptTest":
-					ScriptProperties scriptTest2 = (ScriptProperties)this.Properties;
-					ScriptProperties scriptTest3 = (ScriptProperties)currBaseTest.Properties;
+					ScriptProperties modifiedScriptProperties = (ScriptProperties)this.Properties;
+					ScriptProperties baseScriptProperties = (ScriptProperties)currBaseTest.Properties;
 					node = xmlDoc.CreateElement(baseType.Name);
 					node.SetAttribute("NodeType", TEST);
 					if(overrideAttrib != null)
 						node.SetAttribute("delta", overrideAttrib);
 
-					scriptTest2.CompareProperties("ScriptProperties", scriptTest3, overrideAttrib, ref xmlDoc, ref node );
+					modifiedScriptProperties.CompareProperties("ScriptProperties", baseScriptProperties, overrideAttrib, ref xmlDoc, ref node );
 					xparameters = xmlDoc.CreateElement("Parameters");
 					if(overrideAttrib != null) node.SetAttribute("delta", overrideAttrib);
-					if(scriptTest3.Parameters.ParameterCls.Count > 0)
-						for(count3 = 0; count3 < scriptTest3.Parameters.ParameterCls.Count; count3++)
+					if(baseScriptProperties.Parameters.ParameterCls.Count > 0)
+						for(baseIndex = 0; baseIndex < baseScriptProperties.Parameters.ParameterCls.Count; baseIndex++)
 						{
 							matchIndex = -1;
-							testparam3 = (TestParameter)scriptTest3.Parameters.ParameterCls[count3];
-							if(scriptTest2.Parameters.ParameterCls.Count > 0)
-								for(count2 = 0; count2 < scriptTest2.Parameters.ParameterCls.Count; count2++)
+							baseParam = (TestParameter)baseScriptProperties.Parameters.ParameterCls[baseIndex];
+							if(modifiedScriptProperties.Parameters.ParameterCls.Count > 0)
+								for(modifiedIndex = 0; modifiedIndex < modifiedScriptProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 								{
-									testparam2 = (TestParameter)scriptTest2.Parameters.ParameterCls[count2];
-									if(testparam3.Name == testparam2.Name)
+									modifiedParam = (TestParameter)modifiedScriptProperties.Parameters.ParameterCls[modifiedIndex];
+									if(baseParam.Name == modifiedParam.Name)
 									{
-										matchIndex = count2;
+										matchIndex = modifiedIndex;
 										break;
 									}
 								}//for loop to check for the existence of test parameters
 							if(matchIndex < 0)
 							{
-								testparam3.CompareParameters("ParameterCls", testparam3, "Remove", ref xmlDoc, ref xparameters);
+								baseParam.CompareParameters("ParameterCls", baseParam, "Remove", ref xmlDoc, ref xparameters);
 							}
 							else
 							{
-								testparam2.CompareParameters("ParameterCls", testparam3, overrideAttrib, ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", baseParam, overrideAttrib, ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if a parameter should be removed
 
 					//Now check if any param has been added
-					if(scriptTest2.Parameters.ParameterCls.Count > 0)
-						for(count2 = 0; count2 < scriptTest2.Parameters.ParameterCls.Count; count2++)
+					if(modifiedScriptProperties.Parameters.ParameterCls.Count > 0)
+						for(modifiedIndex = 0; modifiedIndex < modifiedScriptProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 						{
 							matchIndex = -1;
-							testparam2 = (TestParameter)scriptTest2.Parameters.ParameterCls[count2];
-							if(scriptTest3.Parameters.ParameterCls.Count > 0)
-								for(count3 = 0; count3 < scriptTest3.Parameters.ParameterCls.Count; count3++)
+							modifiedParam = (TestParameter)modifiedScriptProperties.Parameters.ParameterCls[modifiedIndex];
+							if(baseScriptProperties.Parameters.ParameterCls.Count > 0)
+								for(baseIndex = 0; baseIndex < baseScriptProperties.Parameters.ParameterCls.Count; baseIndex++)
 								{
-									testparam3 = (TestParameter)scriptTest3.Parameters.ParameterCls[count3];
-									if(testparam2.Name == testparam3.Name)
+									baseParam = (TestParameter)baseScriptProperties.Parameters.ParameterCls[baseIndex];
+									if(modifiedParam.Name == baseParam.Name)
 									{
-										matchIndex = count3;
+										matchIndex = baseIndex;
 									}
 								}//for loop to check for the existence of test parameters in test
 							if(matchIndex < 0)
 							{
-								testparam2.CompareParameters("ParameterCls", testparam2, "Add", ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", modifiedParam, "Add", ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if any parameter has been added
-					count2=0;count3=0;
-					node.AppendChild((XmlNode)xparameters);
+					modifiedIndex=0;baseIndex=0;
+					node.AppendChild(xparameters);
 					break;
 				case "LabVIEWTest":
-					LabVIEWProperties LabviewTest2 = (LabVIEWProperties)this.Properties;
-					LabVIEWProperties LabviewTest3 = (LabVIEWProperties)currBaseTest.Properties;
+					LabVIEWProperties modifiedLabVIEWProperties = (LabVIEWProperties)this.Properties;
+					LabVIEWProperties baseLabVIEWProperties = (LabVIEWProperties)currBaseTest.Properties;
 					node = xmlDoc.CreateElement(baseType.Name);
 					node.SetAttribute("NodeType", TEST);
 					if(overrideAttrib != null)
 						node.SetAttribute("delta", overrideAttrib);
 
-					LabviewTest2.CompareProperties("LabVIEWProperties", LabviewTest3, overrideAttrib, ref xmlDoc, ref node );
+					modifiedLabVIEWProperties.CompareProperties("LabVIEWProperties", baseLabVIEWProperties, overrideAttrib, ref xmlDoc, ref node );
 
 					xparameters = xmlDoc.CreateElement("Parameters");
 					if(overrideAttrib != null) node.SetAttribute("delta", overrideAttrib);
-					if(LabviewTest3.Parameters.ParameterCls.Count > 0)
-						for(count3 = 0; count3 < LabviewTest3.Parameters.ParameterCls.Count; count3++)
+					if(baseLabVIEWProperties.Parameters.ParameterCls.Count > 0)
+						for(baseIndex = 0; baseIndex < baseLabVIEWProperties.Parameters.ParameterCls.Count; baseIndex++)
 						{
 							matchIndex = -1;
-							testparam3 = (TestParameter)LabviewTest3.Parameters.ParameterCls[count3];
-							if(LabviewTest2.Parameters.ParameterCls.Count > 0)
-								for(count2 = 0; count2 < LabviewTest2.Parameters.ParameterCls.Count; count2++)
+							baseParam = (TestParameter)baseLabVIEWProperties.Parameters.ParameterCls[baseIndex];
+							if(modifiedLabVIEWProperties.Parameters.ParameterCls.Count > 0)
+								for(modifiedIndex = 0; modifiedIndex < modifiedLabVIEWProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 								{
-									testparam2 = (TestParameter)LabviewTest2.Parameters.ParameterCls[count2];
-									if(testparam3.Name == testparam2.Name)
+									modifiedParam = (TestParameter)modifiedLabVIEWProperties.Parameters.ParameterCls[modifiedIndex];
+									if(baseParam.Name == modifiedParam.Name)
 									{
-										matchIndex = count2;
+										matchIndex = modifiedIndex;
 										break;
 									}
 								}//for loop to check for the existence of test parameters
 							if(matchIndex < 0)
 							{
-								testparam3.CompareParameters("ParameterCls", testparam3, "Remove", ref xmlDoc, ref xparameters);
+								baseParam.CompareParameters("ParameterCls", baseParam, "Remove", ref xmlDoc, ref xparameters);
 							}
 							else
 							{
-								testparam2.CompareParameters("ParameterCls", testparam3, overrideAttrib, ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", baseParam, overrideAttrib, ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if a parameter should be removed
 
 					//Now check if any param has been added
-					if(LabviewTest2.Parameters.ParameterCls.Count > 0)
-						for(count2 = 0; count2 < LabviewTest2.Parameters.ParameterCls.Count; count2++)
+					if(modifiedLabVIEWProperties.Parameters.ParameterCls.Count > 0)
+						for(modifiedIndex = 0; modifiedIndex < modifiedLabVIEWProperties.Parameters.ParameterCls.Count; modifiedIndex++)
 						{
 							matchIndex = -1;
-							testparam2 = (TestParameter)LabviewTest2.Parameters.ParameterCls[count2];
-							if(LabviewTest3.Parameters.ParameterCls.Count > 0)
-								for(count3 = 0; count3 < LabviewTest3.Parameters.ParameterCls.Count; count3++)
+							modifiedParam = (TestParameter)modifiedLabVIEWProperties.Parameters.ParameterCls[modifiedIndex];
+							if(baseLabVIEWProperties.Parameters.ParameterCls.Count > 0)
+								for(baseIndex = 0; baseIndex < baseLabVIEWProperties.Parameters.ParameterCls.Count; baseIndex++)
 								{
-									testparam3 = (TestParameter)LabviewTest3.Parameters.ParameterCls[count3];
-									if(testparam2.Name == testparam3.Name)
+									baseParam = (TestParameter)baseLabVIEWProperties.Parameters.ParameterCls[baseIndex];
+									if(modifiedParam.Name == baseParam.Name)
 									{
-										matchIndex = count3;
+										matchIndex = baseIndex;
 									}
 								}//for loop to check for the existence of test parameters in test
 							if(matchIndex < 0)
 							{
-								testparam2.CompareParameters("ParameterCls", testparam2, "Add", ref xmlDoc, ref xparameters);
+								modifiedParam.CompareParameters("ParameterCls", modifiedParam, "Add", ref xmlDoc, ref xparameters);
 							}
 						}//for loop to see if any parameter has been added
-					count2=0;count3=0;
-					node.AppendChild((XmlNode)xparameters);
+					modifiedIndex=0;baseIndex=0;
+					node.AppendChild(xparameters);
 					 
 					break;
 				default:
 					throw new Exception("Ambiguity in resolving the test name");
 			}//Switch
-			if((beforeCount - Statistics.AddCount != 0) ||
+			if((addCount - Statistics.AddCount != 0) ||
 				(changeCount - Statistics.ChangeCount != 0) ||
 				(removeCount - Statistics.RemoveCount != 0)
 				)
@@ -447,7 +445,7 @@ namespace RALNOZA.CompareTestTree
 			{
 			    node.SetAttribute("Highlight", "false");
 			}
-			parentNode.AppendChild((XmlNode)node);
+			parentNode.AppendChild(node);
 		}// Compare test properties
 
 	}// BaseTest
