@@ -143,10 +143,10 @@ namespace RALNOZA.CompareTestTree
             folderNode.SetAttribute("NodeType", FolderTest.FOLDER);
             folderNode.SetAttribute("delta", matchString);
 
-            FolderTest bf = (FolderTest)baseFolder;
-            this.FolderProperties.CompareProperties("FolderProperties", bf.FolderProperties, null, ref xmlDoc, ref folderNode);
+            FolderTest baseFolderTest = (FolderTest)baseFolder;
+            this.FolderProperties.CompareProperties("FolderProperties", baseFolderTest.FolderProperties, null, ref xmlDoc, ref folderNode);
 
-            CompareFolders(this, (FolderTest)baseFolder, null, ref xmlDoc, ref folderNode);
+            CompareFolders(this, baseFolderTest, null, ref xmlDoc, ref folderNode);
 
             therootNode.AppendChild(folderNode);
         }
@@ -176,34 +176,32 @@ namespace RALNOZA.CompareTestTree
                     testNode.SetAttribute("delta", overrideAttrib);
                 }
 
-                BaseTest mtf = (BaseTest)modifiedFolder.TestList[modifiedFolder_Index];
-                BaseTest btf = (BaseTest)baseFolder.TestList[baseFolder_Index];
+                BaseTest modifiedTest = (BaseTest)modifiedFolder.TestList[modifiedFolder_Index];
+                BaseTest baseTest = (BaseTest)baseFolder.TestList[baseFolder_Index];
 
-                Type tt1 = mtf.GetType();
-                Type tt2 = btf.GetType();
                 // Case 1 :: both folders are EXACTLY the same
-                if (mtf.Properties.TestName == btf.Properties.TestName &&
-                    mtf.NodeType == btf.NodeType)
+                if (modifiedTest.Properties.TestName == baseTest.Properties.TestName &&
+                    modifiedTest.NodeType == baseTest.NodeType)
                 {
-                    if (mtf.NodeType == FolderTest.FOLDER)
+                    if (modifiedTest.NodeType == FolderTest.FOLDER)
                     {
                         testNode = xmlDoc.CreateElement("FolderTest");
                         testNode.SetAttribute("NodeType", FolderTest.FOLDER);
                         testNode.SetAttribute("delta", overrideAttrib);
 
-                        FolderTest mf = (FolderTest)mtf;
-                        FolderTest bf = (FolderTest)btf;
-                        mf.FolderProperties.CompareProperties("FolderProperties", bf.FolderProperties, overrideAttrib, ref xmlDoc, ref testNode);
+                        FolderTest modifiedSubfolder = (FolderTest)modifiedTest;
+                        FolderTest baseSubfolder = (FolderTest)baseTest;
+                        modifiedSubfolder.FolderProperties.CompareProperties("FolderProperties", baseSubfolder.FolderProperties, overrideAttrib, ref xmlDoc, ref testNode);
 
                         //compare the two test backups together
-                        CompareFolders(mf, bf, overrideAttrib, ref xmlDoc, ref testNode);
+                        CompareFolders(modifiedSubfolder, baseSubfolder, overrideAttrib, ref xmlDoc, ref testNode);
                         therootNode.AppendChild(testNode);
 
                     }
                     else
                     {
                         //compare the two test backups together
-                        mtf.CompareTestProperties(btf, overrideAttrib, ref xmlDoc, ref testNode);
+                        modifiedTest.CompareTestProperties(baseTest, overrideAttrib, ref xmlDoc, ref testNode);
                         therootNode.AppendChild(testNode);
                     }
                     modifiedFolder_Index++;
@@ -215,26 +213,26 @@ namespace RALNOZA.CompareTestTree
                     //check to see if the new test is an insertion
                     newbaseFolder = null;
                     newbaseFolderIndex = -1;
-                    modifiedFolder.GetFolderByNameFromIndex(modifiedFolder_Index, btf.Properties.TestName, btf.NodeType, out newbaseFolder, out newbaseFolderIndex);
+                    modifiedFolder.GetFolderByNameFromIndex(modifiedFolder_Index, baseTest.Properties.TestName, baseTest.NodeType, out newbaseFolder, out newbaseFolderIndex);
 
                     if (newbaseFolder == null)
                     {
                         // removing a folder or file item
-                        if (btf.NodeType == FolderTest.FOLDER)
+                        if (baseTest.NodeType == FolderTest.FOLDER)
                         {
                             testNode = xmlDoc.CreateElement("FolderTest");
                             testNode.SetAttribute("NodeType", FolderTest.FOLDER);
                             testNode.SetAttribute("delta", "Remove");
 
-                            FolderTest bf = (FolderTest)btf;
-                            bf.FolderProperties.CompareProperties("FolderProperties", bf.FolderProperties, "Remove", ref xmlDoc, ref testNode);
+                            FolderTest removedFolder = (FolderTest)baseTest;
+                            removedFolder.FolderProperties.CompareProperties("FolderProperties", removedFolder.FolderProperties, "Remove", ref xmlDoc, ref testNode);
 
-                            CompareFolders(bf, bf, "Remove", ref xmlDoc, ref testNode);
+                            CompareFolders(removedFolder, removedFolder, "Remove", ref xmlDoc, ref testNode);
                             therootNode.AppendChild(testNode);
                         }
                         else
                         {
-                            btf.CompareTestProperties(btf, "Remove", ref xmlDoc, ref testNode);
+                            baseTest.CompareTestProperties(baseTest, "Remove", ref xmlDoc, ref testNode);
                             therootNode.AppendChild(testNode);
                         }
                         baseFolder_Index++;
@@ -253,10 +251,10 @@ namespace RALNOZA.CompareTestTree
                                 testNode.SetAttribute("NodeType", FolderTest.FOLDER);
                                 testNode.SetAttribute("delta", "Add");
 
-                                FolderTest fi = (FolderTest)testFolderItem;
-                                fi.FolderProperties.CompareProperties("FolderProperties", fi.FolderProperties, "Add", ref xmlDoc, ref testNode);
+                                FolderTest addedFolder = (FolderTest)testFolderItem;
+                                addedFolder.FolderProperties.CompareProperties("FolderProperties", addedFolder.FolderProperties, "Add", ref xmlDoc, ref testNode);
 
-                                CompareFolders(fi, fi, "Add", ref xmlDoc, ref testNode);
+                                CompareFolders(addedFolder, addedFolder, "Add", ref xmlDoc, ref testNode);
                                 therootNode.AppendChild(testNode);
                             }
                             else
@@ -267,12 +265,12 @@ namespace RALNOZA.CompareTestTree
                         }
                         // move past the nonmatching folder item and try to match again.
                         modifiedFolder_Index = newbaseFolderIndex;
-                        mtf = newbaseFolder;
+                        modifiedTest = newbaseFolder;
 
                         if (overrideAttrib == null)
-                            mtf.HandleTheTests(btf, "Match", ref xmlDoc, ref therootNode);
+                            modifiedTest.HandleTheTests(baseTest, "Match", ref xmlDoc, ref therootNode);
                         else
-                            mtf.HandleTheTests(btf, overrideAttrib, ref xmlDoc, ref therootNode);
+                            modifiedTest.HandleTheTests(baseTest, overrideAttrib, ref xmlDoc, ref therootNode);
 
                         modifiedFolder_Index++;
                         baseFolder_Index++;
@@ -281,49 +279,49 @@ namespace RALNOZA.CompareTestTree
             }
             while (modifiedFolder_Index < modifiedFolder.TestList.Count)
             {
-                BaseTest mbf = (BaseTest)modifiedFolder.TestList[modifiedFolder_Index];
+                BaseTest modifiedTest = (BaseTest)modifiedFolder.TestList[modifiedFolder_Index];
 
-                if (mbf.NodeType == FolderTest.FOLDER)
+                if (modifiedTest.NodeType == FolderTest.FOLDER)
                 {
                     testNode = xmlDoc.CreateElement("FolderTest");
                     testNode.SetAttribute("NodeType", FolderTest.FOLDER);
                     testNode.SetAttribute("delta", "Add");
 
-                    FolderTest mf = (FolderTest)mbf;
-                    mf.FolderProperties.CompareProperties("FolderProperties", mf.FolderProperties, "Add", ref xmlDoc, ref testNode);
+                    FolderTest addedFolder = (FolderTest)modifiedTest;
+                    addedFolder.FolderProperties.CompareProperties("FolderProperties", addedFolder.FolderProperties, "Add", ref xmlDoc, ref testNode);
 
-                    CompareFolders(mf, mf, "Add", ref xmlDoc, ref testNode);
+                    CompareFolders(addedFolder, addedFolder, "Add", ref xmlDoc, ref testNode);
                     therootNode.AppendChild(testNode);
                 }
                 else
                 {
-                    mbf.CompareTestProperties(mbf, "Add", ref xmlDoc, ref testNode);
+                    modifiedTest.CompareTestProperties(modifiedTest, "Add", ref xmlDoc, ref testNode);
                     therootNode.AppendChild(testNode);
                 }
                 modifiedFolder_Index++;
             }
             while (baseFolder_Index < baseFolder.TestList.Count)
             {
-                BaseTest bbf = (BaseTest)baseFolder.TestList[baseFolder_Index];
+                BaseTest baseTest = (BaseTest)baseFolder.TestList[baseFolder_Index];
 
-                if (bbf.NodeType == FolderTest.FOLDER)
+                if (baseTest.NodeType == FolderTest.FOLDER)
                 {
-                    FolderTest bf = (FolderTest)bbf;
+                    FolderTest removedFolder = (FolderTest)baseTest;
 
                     testNode = xmlDoc.CreateElement("FolderTest");
                     testNode.SetAttribute("NodeType", FolderTest.FOLDER);
                     testNode.SetAttribute("delta", "Remove");
                     therootNode.AppendChild(testNode);
 
-                    bf.FolderProperties.CompareProperties("FolderProperties", bf.FolderProperties, "Remove", ref xmlDoc, ref testNode);
+                    removedFolder.FolderProperties.CompareProperties("FolderProperties", removedFolder.FolderProperties, "Remove", ref xmlDoc, ref testNode);
 
-                    CompareFolders(bf, bf, "Remove", ref xmlDoc, ref testNode);
+                    CompareFolders(removedFolder, removedFolder, "Remove", ref xmlDoc, ref testNode);
                     therootNode.AppendChild(testNode);
 
                 }
                 else
                 {
-                    bbf.CompareTestProperties(bbf, "Remove", ref xmlDoc, ref testNode);
+                    baseTest.CompareTestProperties(baseTest, "Remove", ref xmlDoc, ref testNode);
                     therootNode.AppendChild(testNode);
                 }
                 baseFolder_Index++;
@@ -353,8 +351,6 @@ namespace RALNOZA.CompareTestTree
                 System.Xml.XmlElement testElement = xmlDoc.CreateElement("DotNetTest");
                 testElement.SetAttribute("NodeType", BaseTest.TEST);
                 testElement.SetAttribute("delta", deltaTag);
-
-                DotNetTest dnt = (DotNetTest)newTest;
             }
         }
     }
