@@ -41,17 +41,17 @@ namespace RALNOZA.CompareTestTree
         {
             get
             {
-                string comma = "";
+                string valueAsString = "";
                 if (loopDontRunConds.Count > 0)
                 {
-                    for (int eachobj = 0; eachobj < loopDontRunConds.Count - 1; eachobj++)
+                    for (int count = 0; count < loopDontRunConds.Count - 1; count++)
                     {
-                        comma = comma + loopDontRunConds[eachobj] + ",";
+                        valueAsString = valueAsString + loopDontRunConds[count] + ",";
                     }
-                    comma = comma + loopDontRunConds[loopDontRunConds.Count - 1];
+                    valueAsString = valueAsString + loopDontRunConds[loopDontRunConds.Count - 1];
 
                 }
-                return comma;
+                return valueAsString;
             }
             set
             {
@@ -88,16 +88,16 @@ namespace RALNOZA.CompareTestTree
         {
             get
             {
-                string comma = "";
+                string valueAsString = "";
                 if (loopSelections.Count > 0)
                 {
-                    for (int eachobj = 0; eachobj < loopSelections.Count - 1; eachobj++)
+                    for (int count = 0; count < loopSelections.Count - 1; count++)
                     {
-                        comma = comma + loopSelections[eachobj] + ",";
+                        valueAsString = valueAsString + loopSelections[count] + ",";
                     }
-                    comma = comma + loopSelections[loopSelections.Count - 1];
+                    valueAsString = valueAsString + loopSelections[loopSelections.Count - 1];
                 }
-                return comma;
+                return valueAsString;
             }
             set
             {
@@ -134,18 +134,18 @@ namespace RALNOZA.CompareTestTree
         {
             get
             {
-                string comma = "";
+                string valueAsString = "";
                 if (loopDescriptions.Count > 0)
                 {
-                    for (int eachobj = 0; eachobj < loopDescriptions.Count - 1; eachobj++)
+                    for (int count = 0; count < loopDescriptions.Count - 1; count++)
                     {
-                        comma = comma + loopDescriptions[eachobj] + LoopScenarioValues.DESCRIPTION_STRING_SEPARATOR;
+                        valueAsString = valueAsString + loopDescriptions[count] + LoopScenarioValues.DESCRIPTION_STRING_SEPARATOR;
                     }
 
-                    comma = comma + loopDescriptions[loopDescriptions.Count - 1];
+                    valueAsString = valueAsString + loopDescriptions[loopDescriptions.Count - 1];
 
                 }
-                return comma;
+                return valueAsString;
             }
             set
             {
@@ -199,9 +199,9 @@ namespace RALNOZA.CompareTestTree
                 LoopCondition baseLoopCondition = (LoopCondition)baseLoopScenario.LoopConditions[i];
                 for (int j = 0; j < LoopConditions.Count; j++)
                 {
-                    LoopCondition loopConditions1 = (LoopCondition)LoopConditions[j];
+                    LoopCondition loopCondition = (LoopCondition)LoopConditions[j];
 
-                    if (baseLoopCondition.LoopName == loopConditions1.LoopName)
+                    if (baseLoopCondition.LoopName == loopCondition.LoopName)
                         index = j;
                 }
 
@@ -209,8 +209,8 @@ namespace RALNOZA.CompareTestTree
                     baseLoopCondition.CompareLoopConditions("LoopConditions", baseLoopCondition, "Remove", ref xmlDoc, ref parentElement);
                 else
                 {
-                    LoopCondition loopConditions2 = (LoopCondition)LoopConditions[index];
-                    loopConditions2.CompareLoopConditions("LoopConditions", baseLoopCondition, overrideAttrib, ref xmlDoc, ref parentElement);
+                    LoopCondition matchingLoopCondition = (LoopCondition)LoopConditions[index];
+                    matchingLoopCondition.CompareLoopConditions("LoopConditions", baseLoopCondition, overrideAttrib, ref xmlDoc, ref parentElement);
 
                 }
             }
@@ -221,8 +221,8 @@ namespace RALNOZA.CompareTestTree
                 LoopCondition loopCondition = (LoopCondition)LoopConditions[i];
                 for (int j = 0; j < baseLoopScenario.LoopConditions.Count; j++)
                 {
-                    LoopCondition baseLoopconditions = (LoopCondition)baseLoopScenario.LoopConditions[j];
-                    if (loopCondition.LoopName == baseLoopconditions.LoopName)
+                    LoopCondition baseLoopCondition = (LoopCondition)baseLoopScenario.LoopConditions[j];
+                    if (loopCondition.LoopName == baseLoopCondition.LoopName)
                         index = j;
                 }
 
