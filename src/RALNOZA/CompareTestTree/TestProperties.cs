@@ -53,7 +53,7 @@ namespace RALNOZA.CompareTestTree
 		// loop values
 		protected ArrayList loopLinks              = new ArrayList();
 		private string testIndex;
-		private BitArray bAttributeArray           = new BitArray(6, false);
+		private BitArray bAttributeArray           = new BitArray(LAST_UNUSED, false);
 		protected System.Windows.Forms.CheckState checkStateTest = CheckState.Checked;
 		protected long nodeRID                  = -1;
 		protected int numberOfTests             = 1;
