@@ -381,7 +381,7 @@ namespace AlraDor
             // instead.
             if (chkXLSSource.Checked)
             {
-                xslPath = "type='text/xsl' href='" + Application.StartupPath.ToString() + @"\..\IXDANORStyleSheets\IXDANORTreeDelta.xsl'";
+                xslPath = "type='text/xsl' href='" + Application.StartupPath + @"\..\IXDANORStyleSheets\IXDANORTreeDelta.xsl'";
             }
             else
             {
@@ -404,11 +404,9 @@ namespace AlraDor
 		/// </summary>
 		private void LoadTree(string filename, out SerializeComponents tree)
 		{
-            FileStream fs = null;
-
             // Opened read-only before the try, so a missing or locked file throws here and reaches
             // the caller unwrapped.
-            fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(SerializeComponents));
@@ -491,7 +489,7 @@ namespace AlraDor
             dlgOpenXML.Filter = "xtt files(*.xtt)|*.xtt|All files(*.*)|*.*";
             dlgOpenXML.Title = "Select Test tree 1";
             if (dlgOpenXML.ShowDialog() == DialogResult.OK)
-                txtOldPath.Text = dlgOpenXML.FileName.ToString().Trim();
+                txtOldPath.Text = dlgOpenXML.FileName.Trim();
         }
 
         private void btnOpenFile2_Click(object sender, System.EventArgs e)
@@ -504,7 +502,7 @@ namespace AlraDor
             dlgOpenXML.Filter = "xtt files(*.xtt)|*.xtt|All files(*.*)|*.*";
             dlgOpenXML.Title = "Select Test tree 2";
             if (dlgOpenXML.ShowDialog() == DialogResult.OK)
-                txtNewPath.Text = dlgOpenXML.FileName.ToString().Trim();
+                txtNewPath.Text = dlgOpenXML.FileName.Trim();
         }
 
         private void btnSaveResults_Click(object sender, System.EventArgs e)
@@ -521,7 +519,7 @@ namespace AlraDor
                 // Copies the latest temporary result to the chosen path, overwriting any existing
                 // file; a failure, such as no result file yet, only shows in the status bar.
                 if (dlgSaveFile.ShowDialog() == DialogResult.OK)
-                    File.Copy(tempResultFilePath, dlgSaveFile.FileName.ToString().Trim(), true);
+                    File.Copy(tempResultFilePath, dlgSaveFile.FileName.Trim(), true);
             }
             catch (Exception ex)
             {

@@ -164,8 +164,6 @@ namespace RALNOZA.CompareTestTree
 		{
 			get
 			{
-				System.Text.StringBuilder strParam = new System.Text.StringBuilder();
-
 				// None, the default type, and any other unlisted value give an empty string.
 				switch (this.testConditionType)
 				{

@@ -31,7 +31,7 @@ namespace RALNOZA.CompareTestTree
             rootProperties = new RootTestProperties();
             rootProperties.TestName = name;
             rootProperties.StopOnError = StopOnErrorTypes.None;
-            this.Properties = rootProperties as TestProperties;
+            this.Properties = rootProperties;
 
             this.name = name;
             this.Properties.RealName = "ROOT";

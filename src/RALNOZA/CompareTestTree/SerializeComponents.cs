@@ -174,7 +174,7 @@ namespace RALNOZA.CompareTestTree {
             TestResultsConfig baseTest = null, modTest = null;
             CommonFunctions.RootDoc = xmlDoc;
             CommonFunctions.ParentNode = parentNode;
-            CommonFunctions.AddElement("NumPlugIn", (int)modPlugin.NumPlugIn, (int)basePlugin.NumPlugIn, overrideAttrib);
+            CommonFunctions.AddElement("NumPlugIn", modPlugin.NumPlugIn, basePlugin.NumPlugIn, overrideAttrib);
             if ((basePlugin.TestResultsConfig != null) || (modPlugin.TestResultsConfig != null))
             {
                 if (basePlugin.TestResultsConfig != null)
@@ -786,7 +786,7 @@ namespace RALNOZA.CompareTestTree {
             CommonFunctions.AddElement("CustomAppToolTip", modWConfig.CustomAppToolTip, baseWConfig.CustomAppToolTip, overrideAttrib);
             CommonFunctions.AddElement("OpenPreviousFile", modWConfig.OpenPreviousFile, baseWConfig.OpenPreviousFile, overrideAttrib);
             CommonFunctions.AddElement("SimulationMode", modWConfig.SimulationMode, baseWConfig.SimulationMode, overrideAttrib);
-            CommonFunctions.AddElement("RecentFileListSize", (int)modWConfig.RecentFileListSize, (int)baseWConfig.RecentFileListSize, overrideAttrib);
+            CommonFunctions.AddElement("RecentFileListSize", modWConfig.RecentFileListSize, baseWConfig.RecentFileListSize, overrideAttrib);
             CommonFunctions.AddElement("SuppressWarnings", modWConfig.SuppressWarnings, baseWConfig.SuppressWarnings, overrideAttrib);
             CommonFunctions.AddElement("VerifyDllVersion", modWConfig.VerifyDllVersion, baseWConfig.VerifyDllVersion, overrideAttrib);
             CommonFunctions.AddElement("SaveAllDebugWindows", modWConfig.SaveAllDebugWindows, baseWConfig.SaveAllDebugWindows, overrideAttrib);
@@ -867,7 +867,7 @@ namespace RALNOZA.CompareTestTree {
             CommonFunctions.ParentNode = parentNode;
             CommonFunctions.AddElement("FontFamily", FontFamily, baseWConfigFont.FontFamily, overrideAttrib);
             CommonFunctions.AddElement("GraphicsUnit", GraphicsUnit, baseWConfigFont.GraphicsUnit, overrideAttrib);
-            CommonFunctions.AddElement("Size", (int)Size, (int)baseWConfigFont.Size, overrideAttrib);
+            CommonFunctions.AddElement("Size", Size, baseWConfigFont.Size, overrideAttrib);
             CommonFunctions.AddElement("Style", Style, baseWConfigFont.Style, overrideAttrib);
         }
     }

@@ -278,13 +278,13 @@ namespace RALNOZA.CompareTestTree
 			CommonFunctions.AddElement("MinorLoopCount",this.minorLoopCount, baseProperties.minorLoopCount ,overrideAttrib);
 			CommonFunctions.AddElement("MinorLoopIterationTime", this.minorLoopIterationTime, baseProperties.minorLoopIterationTime ,overrideAttrib); 
 			CommonFunctions.AddElement("MinorLoopBasedOn", this.minorLoopBasedOn, baseProperties.minorLoopBasedOn ,overrideAttrib);
-			CommonFunctions.AddElement("MinorLoopStepBy", (int)this.loopStepBy, baseProperties.loopStepBy , overrideAttrib);
+			CommonFunctions.AddElement("MinorLoopStepBy", this.loopStepBy, baseProperties.loopStepBy , overrideAttrib);
 			CommonFunctions.AddElement("MinorLoopOnType", this.minorLoopOnType, baseProperties.minorLoopOnType ,overrideAttrib);
 			CommonFunctions.AddElement("MinorLoopOnIndex", this.minorLoopOnIndex, baseProperties.minorLoopOnIndex, overrideAttrib); 
 			CommonFunctions.AddElement("MinorLoopStartOnValue", this.minorLoopStartOnValue, baseProperties.minorLoopStartOnValue,  overrideAttrib); 
 			CommonFunctions.AddElement("MinorLoopStopOnValue", this.minorLoopStopOnValue, baseProperties.minorLoopStopOnValue, overrideAttrib); 
 			
-			CommonFunctions.AddElement("MinorLoopLoggingOf", (bool)this.minorLoopLoggingOff, baseProperties.minorLoopLoggingOff, overrideAttrib);
+			CommonFunctions.AddElement("MinorLoopLoggingOf", this.minorLoopLoggingOff, baseProperties.minorLoopLoggingOff, overrideAttrib);
 
 			
 			//TestFolder - Execution Condition stuff

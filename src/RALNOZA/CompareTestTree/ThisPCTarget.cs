@@ -121,7 +121,7 @@ namespace RALNOZA.CompareTestTree
                         tempTestContainer.CompareTestContainers("TestContainers", tempTestContainer, "Add", ref xmlDoc, ref node);
                     }
                 }
-            parentNode.AppendChild((XmlNode)node);
+            parentNode.AppendChild(node);
         }//CompareQTMThisPCTarget
            
     }//Class ThisPCTarget
@@ -283,7 +283,7 @@ namespace RALNOZA.CompareTestTree
                     }
 
                 }
-            parentNode.AppendChild((XmlNode)node);
+            parentNode.AppendChild(node);
         }//Function CompareTestContainers
 
     }//Class testContainers
@@ -386,8 +386,8 @@ namespace RALNOZA.CompareTestTree
                     }
 
                 }
-            node.AppendChild((XmlNode)paramNode);
-            parentNode.AppendChild((XmlNode)node);
+            node.AppendChild(paramNode);
+            parentNode.AppendChild(node);
         }//Compare(reg test)
 
     }//Class TestCOntainers(Test)
@@ -700,7 +700,7 @@ namespace RALNOZA.CompareTestTree
             CommonFunctions.ParentNode = node;
 
             CommonFunctions.AddElement("Name", this.Name, baseRegTestParam.Name, overrideAttrib);
-            CommonFunctions.AddElement("NoOfElements", (int)this.NoOfElements, (int)baseRegTestParam.NoOfElements, overrideAttrib);
+            CommonFunctions.AddElement("NoOfElements", this.NoOfElements, baseRegTestParam.NoOfElements, overrideAttrib);
             CommonFunctions.AddElement("Value", this.Value, baseRegTestParam.Value, overrideAttrib);
             CommonFunctions.AddElement("Unit", this.Unit, baseRegTestParam.Unit, overrideAttrib);
             CommonFunctions.AddElement("DataType", this.DataType, baseRegTestParam.DataType, overrideAttrib);
@@ -714,7 +714,7 @@ namespace RALNOZA.CompareTestTree
             CommonFunctions.AddElement("ParamRID", this.ParamRID, baseRegTestParam.ParamRID, overrideAttrib);
             CommonFunctions.AddElement("ArrayParameterRIDsAsString", this.ArrayParameterRIDsAsString, baseRegTestParam.ArrayParameterRIDsAsString, overrideAttrib);
             CommonFunctions.AddElement("Selected", this.Selected, baseRegTestParam.Selected, overrideAttrib);
-            parentNode.AppendChild((XmlNode)node);
+            parentNode.AppendChild(node);
         }//Compare(test parameter)
 
     }//End of class regTestParameter
