@@ -4,13 +4,13 @@ namespace RALNOZA.CompareTestTree
     {
         public static void AddFileNames(string baseFile, string modifiedFile, ref System.Xml.XmlDocument xmlDoc, ref System.Xml.XmlElement rootNode)
         {
-            System.Xml.XmlElement stats = xmlDoc.CreateElement("BaseTree");
-            stats.InnerText = baseFile;
-            rootNode.AppendChild(stats);
+            System.Xml.XmlElement fileName = xmlDoc.CreateElement("BaseTree");
+            fileName.InnerText = baseFile;
+            rootNode.AppendChild(fileName);
 
-            stats = xmlDoc.CreateElement("ModifiedTree");
-            stats.InnerText = modifiedFile;
-            rootNode.AppendChild(stats);
+            fileName = xmlDoc.CreateElement("ModifiedTree");
+            fileName.InnerText = modifiedFile;
+            rootNode.AppendChild(fileName);
         }
     }
 }

@@ -161,9 +161,9 @@ namespace RALNOZA.CompareTestTree
                         }
                     }
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    throw new Exception(q.Message, q);
+                    throw new Exception(ex.Message, ex);
                 }
             }
 
@@ -249,9 +249,9 @@ namespace RALNOZA.CompareTestTree
                     }
                 }
             }
-            catch (Exception q)
+            catch (Exception ex)
             {
-                throw new Exception(q.Message, q);
+                throw new Exception(ex.Message, ex);
             }
         }
 
