@@ -171,7 +171,7 @@ namespace RALNOZA.CompareTestTree {
 		public  virtual void ComparePlugInConfig(ThePlugInConfig modPlugin, ThePlugInConfig basePlugin, string overrideAttrib, ref System.Xml.XmlDocument xmlDoc, ref System.Xml.XmlElement parentNode)
         {
             int i, j, k;
-            TestResultsConfig baseTest = null, modTest = null;
+            TestResultsConfig baseResultsConfig = null, modResultsConfig = null;
             CommonFunctions.RootDoc = xmlDoc;
             CommonFunctions.ParentNode = parentNode;
             CommonFunctions.AddElement("NumPlugIn", modPlugin.NumPlugIn, basePlugin.NumPlugIn, overrideAttrib);
@@ -181,12 +181,12 @@ namespace RALNOZA.CompareTestTree {
                 for (i = 0; i < basePlugin.TestResultsConfig.Length; i++)
                 {
                     k = -1;
-                    baseTest = (TestResultsConfig)basePlugin.TestResultsConfig.GetValue(i);
+                    baseResultsConfig = (TestResultsConfig)basePlugin.TestResultsConfig.GetValue(i);
                     if (modPlugin.TestResultsConfig != null)
                     for (j = 0; j < modPlugin.TestResultsConfig.Length; j++)
                     {
-                        modTest = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(j);
-                        if (baseTest.PlugInName == modTest.PlugInName)
+                        modResultsConfig = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(j);
+                        if (baseResultsConfig.PlugInName == modResultsConfig.PlugInName)
                         {
                             k = j;
                             break;
@@ -194,24 +194,24 @@ namespace RALNOZA.CompareTestTree {
                     }
                     if (k < 0)
                     {
-                        baseTest.CompareTestResultsConfig("TestResultsConfig", baseTest, "Remove", ref xmlDoc, ref parentNode);
+                        baseResultsConfig.CompareTestResultsConfig("TestResultsConfig", baseResultsConfig, "Remove", ref xmlDoc, ref parentNode);
                     }
                     else
                     {
-                        modTest = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(k);
-                        modTest.CompareTestResultsConfig("TestResultsConfig", baseTest, overrideAttrib, ref xmlDoc, ref parentNode);
+                        modResultsConfig = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(k);
+                        modResultsConfig.CompareTestResultsConfig("TestResultsConfig", baseResultsConfig, overrideAttrib, ref xmlDoc, ref parentNode);
                     }
                 }
                 if (modPlugin.TestResultsConfig != null)
                 for (i = 0; i < modPlugin.TestResultsConfig.Length; i++)
                 {
                     k = -1;
-                    modTest = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(i);
+                    modResultsConfig = (TestResultsConfig)modPlugin.TestResultsConfig.GetValue(i);
                     if (basePlugin.TestResultsConfig != null)
                     for (j = 0; j < basePlugin.TestResultsConfig.Length; j++)
                     {
-                        baseTest = (TestResultsConfig)basePlugin.TestResultsConfig.GetValue(j);
-                        if (modTest.PlugInName == baseTest.PlugInName)
+                        baseResultsConfig = (TestResultsConfig)basePlugin.TestResultsConfig.GetValue(j);
+                        if (modResultsConfig.PlugInName == baseResultsConfig.PlugInName)
                         {
                             k = j;
                             break;
@@ -219,7 +219,7 @@ namespace RALNOZA.CompareTestTree {
                     }
                     if (k < 0)
                     {
-                        modTest.CompareTestResultsConfig("TestResultsConfig", modTest, "Add", ref xmlDoc, ref parentNode);
+                        modResultsConfig.CompareTestResultsConfig("TestResultsConfig", modResultsConfig, "Add", ref xmlDoc, ref parentNode);
                     }
                 }
             }

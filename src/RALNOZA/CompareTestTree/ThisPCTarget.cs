@@ -62,7 +62,7 @@ namespace RALNOZA.CompareTestTree
             int j=0;
             int targIndex=-1;
             TestContainers baseTestContainer;
-            TestContainers tempTestContainer;
+            TestContainers modTestContainer;
             
 
             XmlElement node = xmlDoc.CreateElement(xmlTagName);
@@ -84,8 +84,8 @@ namespace RALNOZA.CompareTestTree
                     if (this.TestContainers != null)
                         for (j = 0; j < this.TestContainers.Length; j++)
                         {
-                            tempTestContainer = (TestContainers)this.TestContainers.GetValue(j);
-                            if (baseTestContainer.Name == tempTestContainer.Name)
+                            modTestContainer = (TestContainers)this.TestContainers.GetValue(j);
+                            if (baseTestContainer.Name == modTestContainer.Name)
                             {
                                 targIndex = j;
                                 break;
@@ -97,20 +97,20 @@ namespace RALNOZA.CompareTestTree
                     }
                     else
                     {
-                        tempTestContainer = (TestContainers)this.TestContainers.GetValue(targIndex);
-                        tempTestContainer.CompareTestContainers("TestContainers", baseTestContainer, overrideAttrib, ref xmlDoc, ref node);
+                        modTestContainer = (TestContainers)this.TestContainers.GetValue(targIndex);
+                        modTestContainer.CompareTestContainers("TestContainers", baseTestContainer, overrideAttrib, ref xmlDoc, ref node);
                     }
                 }
             if (this.TestContainers != null)
                 for (i = 0; i < this.TestContainers.Length; i++)
                 {
-                    tempTestContainer = (TestContainers)this.TestContainers.GetValue(i);
+                    modTestContainer = (TestContainers)this.TestContainers.GetValue(i);
                     targIndex = -1;
                     if (basePCTarget.TestContainers != null)
                         for (j = 0; j < basePCTarget.TestContainers.Length; j++)
                         {
                             baseTestContainer = (TestContainers)basePCTarget.TestContainers.GetValue(j);
-                            if (tempTestContainer.Name == baseTestContainer.Name)
+                            if (modTestContainer.Name == baseTestContainer.Name)
                             {
                                 targIndex = j;
                                 break;
@@ -118,7 +118,7 @@ namespace RALNOZA.CompareTestTree
                         }
                     if (targIndex < 0)
                     {
-                        tempTestContainer.CompareTestContainers("TestContainers", tempTestContainer, "Add", ref xmlDoc, ref node);
+                        modTestContainer.CompareTestContainers("TestContainers", modTestContainer, "Add", ref xmlDoc, ref node);
                     }
                 }
             parentNode.AppendChild(node);
@@ -221,7 +221,7 @@ namespace RALNOZA.CompareTestTree
             int j=0;
             int targIndex = -1;
             SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests baseRegTest;
-            SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests tempRegTest;
+            SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests modRegTest;
 
             XmlElement node = xmlDoc.CreateElement(xmlNodeName);
             if (overrideAttrib != null)
@@ -244,8 +244,8 @@ namespace RALNOZA.CompareTestTree
                     if (this.Tests != null)
                         for (j = 0; j < this.Tests.Length; j++)
                         {
-                            tempRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)this.Tests.GetValue(j);
-                            if (baseRegTest.Name == tempRegTest.Name)
+                            modRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)this.Tests.GetValue(j);
+                            if (baseRegTest.Name == modRegTest.Name)
                             {
                                 targIndex = j;
                                 break;
@@ -257,20 +257,20 @@ namespace RALNOZA.CompareTestTree
                     }
                     else
                     {                        
-                        tempRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)this.Tests.GetValue(targIndex);
-                        tempRegTest.CompareRegistryTest("Tests", baseRegTest, overrideAttrib, ref xmlDoc, ref node);
+                        modRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)this.Tests.GetValue(targIndex);
+                        modRegTest.CompareRegistryTest("Tests", baseRegTest, overrideAttrib, ref xmlDoc, ref node);
                     }
                 }
             if (this.Tests != null)
                 for (i = 0; i < this.Tests.Length; i++)
                 {
                     targIndex = -1;
-                    tempRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)this.Tests.GetValue(i);
+                    modRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)this.Tests.GetValue(i);
                     if (baseContainer.Tests != null)
                         for (j = 0; j < baseContainer.Tests.Length; j++)
                         {
                             baseRegTest = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTests)baseContainer.Tests.GetValue(j);
-                            if (tempRegTest.Name == baseRegTest.Name)
+                            if (modRegTest.Name == baseRegTest.Name)
                             {
                                 targIndex = j;
                                 break;
@@ -278,7 +278,7 @@ namespace RALNOZA.CompareTestTree
                         }
                     if (targIndex < 0)
                     {
-                        tempRegTest.CompareRegistryTest("Tests", tempRegTest, "Add", ref xmlDoc, ref node);
+                        modRegTest.CompareRegistryTest("Tests", modRegTest, "Add", ref xmlDoc, ref node);
 
                     }
 
@@ -326,7 +326,7 @@ namespace RALNOZA.CompareTestTree
             
             int j=0,i=0;
             int targIndex=-1;
-            SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls baseRegTestParam, tempRegTestParam;
+            SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls baseRegTestParam, modRegTestParam;
 
             XmlElement node = xmlDoc.CreateElement(xmlNodeName);
             if (overrideAttrib != null)
@@ -347,8 +347,8 @@ namespace RALNOZA.CompareTestTree
                     if (this.Parameters != null)
                         for (i = 0; i < this.Parameters.Length; i++)
                         {
-                            tempRegTestParam = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)this.Parameters.GetValue(i);
-                            if (baseRegTestParam.Name == tempRegTestParam.Name)
+                            modRegTestParam = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)this.Parameters.GetValue(i);
+                            if (baseRegTestParam.Name == modRegTestParam.Name)
                             {
                                 targIndex = i;
                                 break;
@@ -360,21 +360,21 @@ namespace RALNOZA.CompareTestTree
                     }
                     else
                     {
-                        tempRegTestParam = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)this.Parameters.GetValue(targIndex);
-                        tempRegTestParam.CompareTestParameters( "ParameterCls",baseRegTestParam, overrideAttrib, ref xmlDoc, ref paramNode);
+                        modRegTestParam = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)this.Parameters.GetValue(targIndex);
+                        modRegTestParam.CompareTestParameters( "ParameterCls",baseRegTestParam, overrideAttrib, ref xmlDoc, ref paramNode);
                     }
                 }
             if (this.Parameters  != null)
                 for (j = 0; j < this.Parameters.Length; j++)
                 {
                     targIndex = -1;
-                    tempRegTestParam =(SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)
+                    modRegTestParam =(SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)
                         this.Parameters.GetValue(j);
                     if (baseRegTest.Parameters != null)
                         for (i = 0; i < baseRegTest.Parameters.Length; i++)
                         {
                             baseRegTestParam = (SerializeComponentsTheRegistryQTMThisPCTargetTestContainersTestsParameterCls)baseRegTest.Parameters.GetValue(i);
-                            if (tempRegTestParam.Name == baseRegTestParam.Name)
+                            if (modRegTestParam.Name == baseRegTestParam.Name)
                             {
                                 targIndex = i;
                                 break;
@@ -382,7 +382,7 @@ namespace RALNOZA.CompareTestTree
                         }
                     if (targIndex < 0)
                     {
-                        tempRegTestParam.CompareTestParameters("ParameterCls", tempRegTestParam, "Add", ref xmlDoc, ref paramNode);
+                        modRegTestParam.CompareTestParameters("ParameterCls", modRegTestParam, "Add", ref xmlDoc, ref paramNode);
                     }
 
                 }
