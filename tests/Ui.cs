@@ -62,15 +62,16 @@ namespace AlraDor.Tests
 			ManualResetEvent done = new ManualResetEvent(false);
 			work.Add(() =>
 			{
-				frmCompare form = new frmCompare();
+				frmCompare form = null;
 				try
 				{
+					form = new frmCompare();
 					form.Show();
 					Pump(() => true);
 					body(form);
 				}
 				catch (Exception ex) { failure = ex; }
-				finally { form.Dispose(); done.Set(); }
+				finally { if (form != null) form.Dispose(); done.Set(); }
 			});
 			done.WaitOne();
 			if (failure != null)

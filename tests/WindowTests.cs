@@ -153,7 +153,7 @@ namespace AlraDor.Tests
 			{
 				Ui.RunCompare(form, Original, Updated);
 				Ui.Find<Button>(form, "xpBtnOpenIE").PerformClick();
-				Ui.Pump(() => File.Exists(log));
+				Ui.Pump(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n"));
 				// Mono splits Arguments as a POSIX shell does: the backslashes of the data folder's name are lost.
 				Assert.Equal(Ui.ResultFile.Replace("\\", "") + "\n", File.ReadAllText(log));
 
